@@ -1,0 +1,37 @@
+using Pridavex.Vsa.Api.Odata.Web.Filters;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
+using Microsoft.AspNetCore.Mvc;
+using dbContext = Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
+
+namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent
+{
+    [ODataRoutingAuthorize]
+    public class AgentDiskPartitionsController : BaseVsaOdataController
+    {
+        private readonly VsaContextApplication _vsaContext;
+        private readonly IFilteredByAgentIdListProvider _filteredAgentListProvider;
+
+        public AgentDiskPartitionsController(IFilteredByAgentIdListProvider filteredAgentListProvider, VsaContextApplication vsaContext)
+        {
+            _filteredAgentListProvider = filteredAgentListProvider;
+            _vsaContext = vsaContext;
+        }
+
+        [Produces("application/json")]
+        [ProducesResponseType(typeof(IQueryable<VAgentDiskPartition>), StatusCodes.Status200OK)]
+        [VsaRequireReportSession]
+        public async Task<IQueryable<VAgentDiskPartition>> Get()
+        {
+            var vsaSessionId = GetUserVsaAppSessionId();
+
+            if (GetReportSessionFromContext(out string reportSession))
+            {
+                return null;
+            }
+
+            return await _filteredAgentListProvider.GetFilteredList(((dbContext.VsaContext)_vsaContext).VAgentDiskPartitions, (decimal)vsaSessionId, reportSession);
+        }
+    }
+}

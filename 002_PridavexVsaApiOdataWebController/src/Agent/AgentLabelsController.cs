@@ -1,0 +1,35 @@
+using Pridavex.Vsa.Api.Odata.Web.Filters;
+using Pridavex.Vsa.EntityFrameworkCore.Repository;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.QueryServices;
+using Microsoft.AspNetCore.Mvc;
+
+namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent;
+
+/// <summary>
+/// The Vsa.api_managed_labels view.
+/// </summary>
+[ODataRoutingAuthorize]
+public class AgentLabelsController : VsaOdataControllerForAgentDataset
+{
+    public AgentLabelsController(
+        IFilteredByAgentIdListProvider filteredAgentIdFilterProvider,
+        VsaContextApplication vsaContext )
+    {
+        AgentIdFilterProvider = filteredAgentIdFilterProvider;
+        VsaContext = vsaContext;
+    }
+
+    /// <summary>
+    /// Subject to row-level security.
+    /// </summary>
+    [Produces("application/json")]
+    [ProducesResponseType(typeof(IQueryable<VAgentLabel>), 200)]
+    [VsaRequireReportSession]
+    public async Task<IQueryable<VAgentLabel>> Get()
+    {
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VAgentLabels);
+    }
+}

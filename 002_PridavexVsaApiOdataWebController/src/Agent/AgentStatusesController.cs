@@ -1,0 +1,36 @@
+using Pridavex.Vsa.Api.Odata.Web.Filters;
+using Pridavex.Vsa.EntityFrameworkCore.Repository;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.QueryServices;
+using Microsoft.AspNetCore.Mvc;
+
+namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent;
+
+/// <summary>
+/// The Vsa.api_statuses view.
+/// </summary>
+[ODataRoutingAuthorize]
+public class AgentStatusesController : VsaOdataControllerForAgentDataset
+{
+    public AgentStatusesController(
+        IFilteredByAgentIdListProvider filteredAgentIdFilterProvider,
+        VsaContextApplication vsaContext )
+    {
+        AgentIdFilterProvider = filteredAgentIdFilterProvider;
+        VsaContext = vsaContext;
+    }
+        
+
+    /// <summary>
+    /// Subject to row-level security.
+    /// </summary>
+    [Produces("application/json")]
+    [ProducesResponseType(typeof(IQueryable<VAgentStatus>), 200)]
+    [VsaRequireReportSession]
+    public async Task<IQueryable<VAgentStatus>> Get()
+    {
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VAgentStatuses);
+    }
+}

@@ -1,0 +1,38 @@
+using Pridavex.Vsa.Api.Odata.Common;
+using Pridavex.Vsa.Api.Odata.Web.Filters;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
+using Microsoft.AspNetCore.OData.Routing.Controllers;
+
+namespace Pridavex.Vsa.Api.Odata.Web.Controllers;
+
+[ODataRoutingAuthorize]
+public class BaseVsaOdataController : ODataController
+{
+    protected VsaContextApplication VsaContext;
+    
+    public BaseVsaOdataController()
+    {
+    }
+
+    protected BaseVsaOdataController(VsaContextApplication vsaContext)
+    {
+        VsaContext = vsaContext;
+    }
+
+    /// <summary>
+    /// Returns true when the session id is missing, the reverse of TryGetValue; the out value is
+    /// then null.
+    /// </summary>
+    protected bool GetReportSessionFromContext(out string reportSessionId)
+    {
+        var condition = !HttpContext.Items.TryGetValue("VsaReportSessionId", out var id);
+        reportSessionId = (string)id!;
+        
+        return condition;
+    }
+    
+    protected int GetUserVsaAppSessionId()
+    {
+        return HttpContext.User.GetUserVsaAppSessionId();
+    }
+}

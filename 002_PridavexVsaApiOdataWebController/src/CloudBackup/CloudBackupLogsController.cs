@@ -1,0 +1,29 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Pridavex.Vsa.Api.Odata.Web.Filters;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+
+namespace Pridavex.Vsa.Api.Odata.Web.Controllers.CloudBackup;
+
+public class CloudBackupLogsController(
+    IFilteredByAgentIdListProvider agentIdFilterProvider,
+    VsaContextApplication vsaContextApplication) : VsaOdataControllerForAgentDataset(agentIdFilterProvider, vsaContextApplication)
+{
+    [Produces("application/json")]
+    [ProducesResponseType(typeof(IQueryable<VCloudBackupLog>), StatusCodes.Status200OK)]
+    [VsaRequireReportSession]
+    public async Task<IQueryable<VCloudBackupLog>> Get()
+    {
+        // The cast is needed because VCloudBackupLogs is declared on VsaContext; any other context
+        // type throws InvalidCastException here.
+        var ret = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VCloudBackupLogs);
+
+        // Returned as an IQueryable so the request's query options can narrow it further before it
+        // runs.
+        return ret;
+    }
+}

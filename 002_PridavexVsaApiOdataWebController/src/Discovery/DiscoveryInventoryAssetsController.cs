@@ -1,0 +1,29 @@
+using Pridavex.Vsa.Api.Odata.Web.Filters;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
+using Microsoft.AspNetCore.Mvc;
+using dbContext = Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
+
+namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Discovery
+{
+    [ODataRoutingAuthorize]
+    public class DiscoveryInventoryAssetsController : VsaOdataControllerForAgentDataset
+    {
+        public DiscoveryInventoryAssetsController(
+            VsaContextApplication vsaContext,
+            IFilteredByAgentIdListProvider filteredAgentListProvider)
+        {
+            AgentIdFilterProvider = filteredAgentListProvider;
+            VsaContext = vsaContext;
+        }
+
+        [Produces("application/json")]
+        [ProducesResponseType(typeof(IEnumerable<VDiscoveryInventoryAsset>), StatusCodes.Status200OK)]
+        [HttpGet]
+        public IQueryable<VDiscoveryInventoryAsset> Get()
+        {
+            return ((dbContext.VsaContext)VsaContext).VDiscoveryInventoryAssets.AsQueryable();
+        }
+    }
+}

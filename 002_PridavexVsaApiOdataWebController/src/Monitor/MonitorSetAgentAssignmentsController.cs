@@ -1,0 +1,32 @@
+using Pridavex.Vsa.Api.Odata.Web.Filters;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
+using Microsoft.AspNetCore.Mvc;
+
+namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Monitor;
+
+/// <summary>
+/// Agent Logs - Monitor Set Agent Assignments
+/// </summary>
+[ODataRoutingAuthorize]
+public class MonitorSetAgentAssignmentsController
+    : VsaOdataControllerForAgentDataset
+{
+    public MonitorSetAgentAssignmentsController(
+        IFilteredByAgentIdListProvider filteredAgentListProvider,
+        VsaContextApplication vsaContext)
+    {
+        AgentIdFilterProvider = filteredAgentListProvider;
+        VsaContext = vsaContext;
+    }
+
+    [HttpGet]
+    [VsaRequireReportSession]
+    [ProducesResponseType(typeof(IQueryable<VMonitorSetAgentAssignment>), 200)]
+    [Produces("application/json")]
+    public async Task<IQueryable<VMonitorSetAgentAssignment>> Get()
+    {
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorSetAgentAssignments);
+    }
+}

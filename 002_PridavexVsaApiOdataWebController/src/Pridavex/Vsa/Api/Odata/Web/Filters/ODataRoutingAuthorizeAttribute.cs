@@ -1,0 +1,18 @@
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc.Filters;
+
+namespace Pridavex.Vsa.Api.Odata.Web.Filters;
+
+/// <summary>
+/// Authorize attribute that OData routing also picks up as filter metadata.
+/// </summary>
+public class ODataRoutingAuthorizeAttribute: AuthorizeAttribute, IFilterMetadata
+{
+    public ODataRoutingAuthorizeAttribute()
+    {
+    }
+
+    public ODataRoutingAuthorizeAttribute(string policy) : base(policy)
+    {
+    }
+}
