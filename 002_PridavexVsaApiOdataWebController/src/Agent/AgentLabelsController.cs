@@ -3,7 +3,6 @@ using Pridavex.Vsa.EntityFrameworkCore.Repository;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
-using Pridavex.Vsa.EntityFrameworkCore.Repository.QueryServices;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent;

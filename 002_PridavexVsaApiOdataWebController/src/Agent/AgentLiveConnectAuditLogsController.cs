@@ -2,7 +2,6 @@ using Pridavex.Vsa.Api.Odata.Web.Filters;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
-using Pridavex.Vsa.EntityFrameworkCore.Repository.QueryServices;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent;

@@ -1,5 +1,4 @@
 using Pridavex.Vsa.Api.Odata.Web.Filters;
-using Pridavex.Vsa.Api.Odata.Web.Services;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;

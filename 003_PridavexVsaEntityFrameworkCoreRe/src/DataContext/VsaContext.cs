@@ -282,4 +282,21 @@ public partial class VsaContext : DbContext
             optionsBuilder.UseSqlServer("name=VSA");
         }
     }
+
+    /// <summary>
+    /// Maps each keyless V-type to the database view of the name EF gives it (its DbSet name),
+    /// then applies the column facts of OnModelCreatingPartial.
+    /// </summary>
+    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    {
+        foreach (var entityType in modelBuilder.Model.GetEntityTypes()
+                     .Where(e => e.ClrType.Name.StartsWith("V") && e.ClrType.IsDefined(typeof(KeylessAttribute), false)).ToList())
+        {
+            modelBuilder.Entity(entityType.ClrType).ToView(entityType.GetTableName());
+        }
+
+        OnModelCreatingPartial(modelBuilder);
+    }
+
+    partial void OnModelCreatingPartial(ModelBuilder modelBuilder);
 }

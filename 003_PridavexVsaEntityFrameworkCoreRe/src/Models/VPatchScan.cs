@@ -4,7 +4,7 @@ using Microsoft.EntityFrameworkCore;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
-using static Pridavex.Vsa.EntityFrameworkCore.Repository.Models.VsaFilterContext;
+using Pridavex.Vsa.EntityFrameworkCore.Repository.Models.VsaFilterContext;
 
 
 namespace Pridavex.Vsa.EntityFrameworkCore.Repository.Models;

@@ -13,5 +13,5 @@ public interface IVsaSessionProvider
     /// </summary>
     /// <param name="sessionId"></param>
     /// <returns></returns>
-    Task<(bool result, decimal? adminId, int? scopeId, decimal partitionId)> ValidateSessionAsync(int sessionId);
+    Task<(bool Success, decimal? AdminScopeFk, int? AdminId, decimal PartitionId)> ValidateSessionAsync(int sessionId);
 }

@@ -1,5 +1,4 @@
 using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
-using Pridavex.Vsa.EntityFrameworkCore.Repository.Extensions;
 using Microsoft.EntityFrameworkCore;
 using System.Data;
 

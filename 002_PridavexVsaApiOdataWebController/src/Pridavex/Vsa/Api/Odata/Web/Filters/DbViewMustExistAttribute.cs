@@ -14,6 +14,14 @@ namespace Pridavex.Vsa.Api.Odata.Web.Filters;
 public class DbViewMustExistAttribute : Attribute, IAsyncResourceFilter
 {
     /// <summary>
+    /// The view name is only documentation at the use site; the check finds the entity from the
+    /// action's return type.
+    /// </summary>
+    public DbViewMustExistAttribute(string? viewName = null)
+    {
+    }
+
+    /// <summary>
     /// Runs as a resource filter, so a missing view is caught before model binding and the action;
     /// a 501 reply skips the action entirely.
     /// </summary>

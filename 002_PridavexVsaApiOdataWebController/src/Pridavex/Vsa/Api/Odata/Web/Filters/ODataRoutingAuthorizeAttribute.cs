@@ -15,4 +15,8 @@ public class ODataRoutingAuthorizeAttribute: AuthorizeAttribute, IFilterMetadata
     public ODataRoutingAuthorizeAttribute(string policy) : base(policy)
     {
     }
+
+    public bool SuperAdministrationRequired { get; set; }
+    public bool VsaSessionRequired { get; set; }
+    public bool ReportSessionRequired { get; set; }
 }

@@ -16,7 +16,7 @@ public static class EdmConfigurationExtension
         var oasisCoreRef = new EdmReference(new Uri("https://oasis-tcs.github.io/odata-vocabularies/vocabularies/Org.OData.Core.V1.xml"));
         oasisCoreRef.AddInclude(new EdmInclude("Org.OData.Core.V1", "Org.OData.Core.V1"));
         // Runs before the entity set check, so references are set even when "Agents" is absent.
-        edmModel.SetEdmReferences(oasisCapabilitiesRef, oasisCoreRef);
+        edmModel.SetEdmReferences(new[] { oasisCapabilitiesRef, oasisCoreRef });
 
         IEdmEntitySet? agentEntitySet = edmModel.EntityContainer.FindEntitySet("Agents");
         if (agentEntitySet == null)
