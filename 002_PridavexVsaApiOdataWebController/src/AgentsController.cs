@@ -4,6 +4,7 @@ using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.OData.Results;
 using Microsoft.EntityFrameworkCore;
 
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers;
@@ -34,7 +35,7 @@ public class AgentsController : VsaOdataControllerForAgentDataset
     [Produces("application/json")]
     [ProducesResponseType(typeof(VAgent), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
-    public async Task<VAgent?> GetById(decimal key)
+    public async Task<SingleResult<VAgent>?> Get(string key)
     {
         // A null result means the report session was not found, and the action then returns null.
         var agents = await GetSessionAndGetFilteredAgentData<VAgent>(VsaContext.VAgents);
@@ -46,6 +47,6 @@ public class AgentsController : VsaOdataControllerForAgentDataset
         // Looks up the key column by name from the EF model, so the lookup keeps working if the
         // primary key property is renamed.
         var keyName = VsaContext.Model.FindEntityType(typeof(VAgent))!.FindPrimaryKey()!.Properties[0].Name;
-        return await agents.FirstOrDefaultAsync(a => EF.Property<decimal>(a, keyName) == key);
+        return SingleResult.Create(agents.Where(a => EF.Property<string>(a, keyName) == key));
     }
 }
