@@ -215,7 +215,7 @@ public sealed class TdsListener
             if (results.Count == 0 && !isRpc) w.Bytes(Done(0xFD, 0, 0));
             if (isRpc) w.Byte(0x79).Int32(0).Bytes(Done(0xFE, 0, 0));
         }
-        catch (Exception exception) when (exception is Microsoft.Data.Sqlite.SqliteException or InvalidOperationException or FormatException)
+        catch (Exception exception)
         {
             var error = new TdsWriter().Int32(50000).Byte(1).Byte(16).USVarChar(exception.Message)
                 .BVarChar("VSA stand-in").BVarChar(procedure ?? "").Int32(1).ToArray();

@@ -26,9 +26,9 @@ public partial class VsaContext : DbContext
 
     /// <summary>
     /// Every set exposes a database view, as the V prefix and the read-only description suggest.
-    /// Any keyless or view mapping for these entities must be set up outside this file, since
-    /// nothing here configures it. Without a primary key or keyless configuration, EF Core rejects
-    /// the model when it is first built. The sets are virtual so tests can replace them with mocks.
+    /// The entities are keyless by attribute, and OnModelCreating below maps each to its view.
+    /// Without a primary key or keyless configuration, EF Core rejects the model when it is first
+    /// built. The sets are virtual so tests can replace them with mocks.
     /// </summary>
     public virtual DbSet<VAgent> VAgents { get; set; }
 
