@@ -43,6 +43,7 @@ public static class Dialect
         sql = Regex.Replace(sql, @"\binformation_schema\.tables\b", InformationSchemaTables, RegexOptions.IgnoreCase);
         sql = Regex.Replace(sql, @"\bINSERT\s+(?!INTO\b)", "INSERT INTO ", RegexOptions.IgnoreCase);
         sql = Regex.Replace(sql, @"\bCOUNT_BIG\s*\(", "COUNT(", RegexOptions.IgnoreCase);
+        sql = Regex.Replace(sql, @"\bLEFT\s*\(", "vsa_left(", RegexOptions.IgnoreCase);
         sql = Regex.Replace(sql, @"\bOFFSET\s+(\S+)\s+ROWS\s+FETCH\s+NEXT\s+(\S+)\s+ROWS\s+ONLY", "LIMIT $2 OFFSET $1", RegexOptions.IgnoreCase);
         sql = Regex.Replace(sql, @"\bOFFSET\s+(\S+)\s+ROWS\b", "LIMIT -1 OFFSET $1", RegexOptions.IgnoreCase);
         return MoveTopToLimit(sql);

@@ -132,7 +132,7 @@ public sealed class StandIn : IAsyncDisposable
         lock (_gate)
         {
             using var command = _db.CreateCommand();
-            command.CommandText = Regex.Replace(Dialect.ToSqlite(sql), @"\bLEFT\s*\(", "vsa_left(", RegexOptions.IgnoreCase);
+            command.CommandText = Dialect.ToSqlite(sql);
             foreach (var name in Regex.Matches(command.CommandText, @"@\w+").Select(match => match.Value).Distinct())
             {
                 // SQL Server matches parameter names without case.
@@ -208,12 +208,12 @@ public sealed class StandIn : IAsyncDisposable
         return new[] { new StatementResult(new[] { new ResultColumn("", ColumnKind.String) }, new[] { new object?[] { query } }, 1) };
     }
 
-    private long? TokenSession(string token, string kind, bool activeOnly)
+    private long? TokenSession(string token, string kind)
     {
         lock (_gate)
         {
             using var command = _db.CreateCommand();
-            command.CommandText = "SELECT SessionId FROM StandInTokens WHERE Token = $token AND Kind = $kind" + (activeOnly ? " AND Active = 1" : "");
+            command.CommandText = "SELECT SessionId FROM StandInTokens WHERE Token = $token AND Kind = $kind AND Active = 1";
             command.Parameters.AddWithValue("$token", token);
             command.Parameters.AddWithValue("$kind", kind);
             return command.ExecuteScalar() as long?;
@@ -230,7 +230,7 @@ public sealed class StandIn : IAsyncDisposable
         _web.MapGet(SessionPath, (HttpRequest request) =>
         {
             var header = request.Headers.Authorization.ToString();
-            var sessionId = header.StartsWith("Bearer ") ? TokenSession(header["Bearer ".Length..], "session", activeOnly: false) : null;
+            var sessionId = header.StartsWith("Bearer ") ? TokenSession(header["Bearer ".Length..], "session") : null;
             return sessionId == null
                 ? Results.Unauthorized()
                 : Results.Json(new Dictionary<string, string> { ["Result"] = sessionId.Value.ToString(CultureInfo.InvariantCulture) });
@@ -241,7 +241,7 @@ public sealed class StandIn : IAsyncDisposable
             var expected = "Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("VSA_ODATA_API:" + _patSecret));
             if (request.Headers.Authorization.ToString() != expected) return Results.Unauthorized();
             var form = await request.ReadFormAsync();
-            var sessionId = TokenSession(form["token"].ToString(), "pat", activeOnly: true);
+            var sessionId = TokenSession(form["token"].ToString(), "pat");
             return sessionId == null
                 ? Results.Json(new Dictionary<string, object> { ["active"] = false })
                 : Results.Json(new Dictionary<string, object> { ["active"] = true, ["sessionId"] = sessionId.Value });
