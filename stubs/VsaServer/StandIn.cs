@@ -189,7 +189,7 @@ public sealed class StandIn : IAsyncDisposable
         var scale = kind == ColumnKind.Numeric
             ? present.Select(value => (int)Convert.ToDecimal(value, CultureInfo.InvariantCulture).Scale).DefaultIfEmpty(0).Max()
             : 0;
-        return new ResultColumn(name, kind, 38, (byte)Math.Min(scale, 10));
+        return new ResultColumn(name, kind, (byte)Math.Min(scale, 10));
     }
 
     /// <summary>The server's stored procedures, by name.</summary>

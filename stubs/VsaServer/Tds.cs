@@ -13,7 +13,7 @@ namespace VsaServer;
 /// <summary>The TDS type a result column is sent as.</summary>
 public enum ColumnKind { TinyInt, SmallInt, Int, BigInt, Bit, Float, Real, Numeric, DateTime, Guid, String, Binary }
 
-public sealed record ResultColumn(string Name, ColumnKind Kind, byte Precision = 38, byte Scale = 0);
+public sealed record ResultColumn(string Name, ColumnKind Kind, byte Scale = 0);
 
 /// <summary>One result of a statement: columns and rows, or only a count of rows changed.</summary>
 public sealed record StatementResult(IReadOnlyList<ResultColumn> Columns, IReadOnlyList<object?[]> Rows, long Count);
@@ -244,7 +244,7 @@ public sealed class TdsListener
                 case ColumnKind.Bit: w.Byte(0x68).Byte(1); break;
                 case ColumnKind.Float: w.Byte(0x6D).Byte(8); break;
                 case ColumnKind.Real: w.Byte(0x6D).Byte(4); break;
-                case ColumnKind.Numeric: w.Byte(0x6C).Byte(17).Byte(column.Precision).Byte(column.Scale); break;
+                case ColumnKind.Numeric: w.Byte(0x6C).Byte(17).Byte(38).Byte(column.Scale); break;
                 case ColumnKind.DateTime: w.Byte(0x6F).Byte(8); break;
                 case ColumnKind.Guid: w.Byte(0x24).Byte(16); break;
                 case ColumnKind.Binary: w.Byte(0xA5).UInt16(0xFFFF); break;
