@@ -13,11 +13,11 @@ INSERT INTO VAgents (AgentId, MachineId, PartitionId, GroupId, MachineName, IsOn
 INSERT INTO VAgentStatuses (AgentId, PartitionId, TimezoneOffset, AgentIconNotes, IconBadgeId, IsOnline) VALUES
   ('1001', '1', 0, '', 0, 1), ('1002', '1', 0, '', 0, 0), ('2001', '2', 0, '', 0, 1);
 INSERT INTO VServiceDeskTickets (PartitionId, AssetAgentId, AssetMachineGroupName, TicketId, TicketNumber, ServiceDesk, Summary, Status, Stage, Priority, Severity, Category, Resolution, ResolutionDescription, SubmitterType, SubmitterName, SubmitterEmail, SubmitterPhone, ContactName, ContactEmail, ContactPhone, Assignee, Owner, Organization, CreationDateTime, ModificationDateTime, ClosedDateTime, DueDate, ProjectedDate, LockedBy, LockedOnDateTime, SourceType, LastPublicUpdateDate, ResolutionDate, Policy, Description, IsArchived) VALUES
-  ('1', '', 'alpha', '11', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', NULL, NULL, NULL, NULL, NULL, '', NULL, '', NULL, NULL, '', '', ''),
-  ('1', '', 'beta', '12', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', NULL, NULL, NULL, NULL, NULL, '', NULL, '', NULL, NULL, '', '', ''),
+  ('1', '1003', 'alpha', '11', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', NULL, NULL, NULL, NULL, NULL, '', NULL, '', NULL, NULL, '', '', ''),
+  ('1', '1002', 'beta', '12', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', NULL, NULL, NULL, NULL, NULL, '', NULL, '', NULL, NULL, '', '', ''),
   ('2', '', 'alpha', '21', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', '', NULL, NULL, NULL, NULL, NULL, '', NULL, '', NULL, NULL, '', '', '');
 INSERT INTO VTicketingSummaries (TicketId, AgentId, PartitionId, TicketSummary, TicketInternalId, Category) VALUES
-  (31, '1001', '1', 'Printer', 31, 'Hardware'), (41, '2001', '2', 'Screen', 41, 'Hardware');
+  (31, '1001', '1', 'Printer', 31, 'Hardware'), (32, '1002', '1', 'Mouse', 32, 'Hardware'), (41, '2001', '2', 'Screen', 41, 'Hardware');
 INSERT INTO VSystemOrganizations (PartitionId, OrgRecordId, OrganizationName, ParentOrganizationName) VALUES
   ('1', '51', 'Org One', ''), ('2', '61', 'Org Two', '');
 INSERT INTO VUserSessions (UserSessionId, PartitionId, LoginName) VALUES (71, '1', 'ann'), (81, '2', 'bob');

@@ -16,10 +16,12 @@ public static class Dialect
     {
         // (@AdminID, @partitionID, @OrganizationFilter, @MachineGroupFilter, @MachineFilter, @DepartmentFilter, @ServiceDeskFilter, @ScopeId)
         ["kasadmin.fn_GetIncidentContextList"] =
-            "(SELECT t.TicketId AS ID FROM dbo.VServiceDeskTickets t WHERE t.PartitionId = {1} AND vsa_match(t.AssetMachineGroupName, {3}))",
+            "(SELECT t.TicketId AS ID FROM dbo.VServiceDeskTickets t WHERE t.PartitionId = {1} AND vsa_match(t.AssetMachineGroupName, {3})" +
+            " AND vsa_match((SELECT a.MachineId FROM dbo.VAgents a WHERE a.AgentId = t.AssetAgentId), {4}))",
         // (@PartitionId, @OrganizationFilter, @MachineGroupFilter, @scopeID)
         ["kasadmin.fn_GetTicketContextList"] =
-            "(SELECT t.TicketId AS ID FROM dbo.VTicketingSummaries t WHERE t.PartitionId = {0})",
+            "(SELECT t.TicketId AS ID FROM dbo.VTicketingSummaries t WHERE t.PartitionId = {0}" +
+            " AND vsa_match((SELECT a.GroupId FROM dbo.VAgents a WHERE a.AgentId = t.AgentId), {2}))",
         // (@PartitionId, @ScopeName)
         ["dbo.fn_GetScopedOrganizationsForFilter"] =
             "(SELECT o.OrgRecordId AS ID FROM dbo.VSystemOrganizations o WHERE o.PartitionId = {0})",
