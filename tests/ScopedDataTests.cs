@@ -12,6 +12,7 @@ public class ScopedDataTests(ServiceFixture service)
         Assert.Equal(new[] { "11", "12" }, await service.Values("/odata/v1/ServiceDeskTickets", "TicketId", "sessionId=601"));
         Assert.Equal(new[] { "11" }, await service.Values("/odata/v1/ServiceDeskTickets", "TicketId", "sessionId=602"));
         Assert.Equal(new[] { "12" }, await service.Values("/odata/v1/ServiceDeskTickets", "TicketId", "sessionId=603"));
+        Assert.Equal(new[] { "11", "12" }, await service.Values("/odata/v1/ServiceDeskTickets", "TicketId", "sessionId=604"));
     }
 
     [Fact]
@@ -19,6 +20,7 @@ public class ScopedDataTests(ServiceFixture service)
     {
         Assert.Equal(new[] { "31", "32" }, await service.Values("/odata/v1/TicketingSummary", "TicketId"));
         Assert.Equal(new[] { "31" }, await service.Values("/odata/v1/TicketingSummary", "TicketId", "sessionId=602"));
+        Assert.Equal(new[] { "31", "32" }, await service.Values("/odata/v1/TicketingSummary", "TicketId", "sessionId=604"));
     }
 
     [Fact]

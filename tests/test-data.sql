@@ -1,9 +1,11 @@
 -- The tests' own seed for the stand-in of the VSA server. Partition 1: agents 1001 (alpha), 1002 (beta),
--- 1003 (alpha); partition 2: agent 2001. Session 601 sees all of partition 1, 602 group alpha, 603 machines pc*.
+-- 1003 (alpha); partition 2: agent 2001. Session 601 sees all of partition 1, 602 group alpha, 603 machines pc*;
+-- 604 sees all of partition 1 and has no admin scope.
 INSERT INTO adminScope (id, ref, partitionid, internalCode) VALUES (21, 'Master', 1, 0);
 INSERT INTO appSession (appSessionId, adminId, partitionId, machineIdFil, groupIdFil, adminScopeFK, frontendUser) VALUES (601, 7, 1, '*', '*', 21, 0);
 INSERT INTO appSession (appSessionId, adminId, partitionId, machineIdFil, groupIdFil, adminScopeFK, frontendUser) VALUES (602, 8, 1, '', 'alpha*', 21, 0);
 INSERT INTO appSession (appSessionId, adminId, partitionId, machineIdFil, groupIdFil, adminScopeFK, frontendUser) VALUES (603, 9, 1, 'pc*', '', 21, 0);
+INSERT INTO appSession (appSessionId, adminId, partitionId, machineIdFil, groupIdFil, adminScopeFK, frontendUser) VALUES (604, 10, 1, '*', '*', NULL, 0);
 INSERT INTO StandInTokens (Token, Kind, SessionId, Active) VALUES ('tok-602', 'session', 602, 1), ('pat-602', 'pat', 602, 1), ('pat-old', 'pat', 601, 0);
 INSERT INTO VAgents (AgentId, MachineId, PartitionId, GroupId, MachineName, IsOnline, IsInUnnamedGroup, LastCheckInTime) VALUES
   ('1001', 'pc1.alpha', '1', 'alpha', 'PC1', 1, 0, '2026-12-01 10:00:00'),

@@ -171,22 +171,25 @@ public sealed class TdsListener
         r.Skip((int)r.UInt32() - 4); // ALL_HEADERS
         string? procedure = null;
         string sql;
+        string? notSupplied = null;
         var parameters = new Dictionary<string, object?>(StringComparer.OrdinalIgnoreCase);
         if (isRpc)
         {
             var nameLength = r.UInt16();
             var name = nameLength == 0xFFFF ? (r.UInt16() == 10 ? "sp_executesql" : "unknown") : r.Chars(nameLength);
             r.UInt16(); // option flags
-            var values = new List<(string Name, object? Value)>();
+            var values = new List<(string Name, byte Status, object? Value)>();
             while (!r.AtEnd)
             {
                 var parameterName = r.Chars(r.Byte());
-                r.Byte(); // status flags
-                values.Add((parameterName, r.TypedValue()));
+                values.Add((parameterName, r.Byte(), r.TypedValue()));
             }
 
             var isExecuteSql = name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase);
-            foreach (var (parameterName, value) in values.Skip(isExecuteSql ? 2 : 0))
+            // A parameter sent as "default" (status 0x02, what a client sends for a null value) has
+            // no default under sp_executesql, so SQL Server fails the query as not supplied.
+            notSupplied = isExecuteSql ? values.Skip(2).FirstOrDefault(value => (value.Status & 0x02) != 0).Name : null;
+            foreach (var (parameterName, _, value) in values.Skip(isExecuteSql ? 2 : 0))
             {
                 parameters[parameterName.StartsWith('@') ? parameterName : "@" + parameterName] = value;
             }
@@ -203,6 +206,7 @@ public sealed class TdsListener
         byte statementDone = isRpc ? (byte)0xFF : (byte)0xFD;
         try
         {
+            if (notSupplied != null) throw new InvalidOperationException($"The parameterized query expects the parameter '{notSupplied}', which was not supplied.");
             var results = procedure == null ? _runSql(sql, parameters) : _runProcedure(procedure, parameters);
             for (var i = 0; i < results.Count; i++)
             {

@@ -42,7 +42,7 @@ public class VsaIncidentIdFilterProvider : IVsaIncidentIdFilterProvider
             new SqlParameter("MachineFilter", string.IsNullOrEmpty(session.MachineIdFil) || session.MachineIdFil == "*" ? DBNull.Value : session.MachineIdFil),
             new SqlParameter("DepartmentFilter", DBNull.Value),
             new SqlParameter("ServiceDeskFilter", DBNull.Value),
-            new SqlParameter("ScopeId", scopeId)
+            new SqlParameter("ScopeId", scopeId ?? (object)DBNull.Value)
         };
 
         // Parameter names must match the placeholders here; each returned ID gets a fresh key from

@@ -40,7 +40,7 @@ public class VsaTicketIdFilterProvider : IVsaTicketIdFilterProvider
             new SqlParameter("partitionID", session.PartitionId),
             new SqlParameter("OrganizationFilter", DBNull.Value),
             new SqlParameter("MachineGroupFilter", string.IsNullOrEmpty(session.GroupIdFil) || session.GroupIdFil == "*" ? DBNull.Value : session.GroupIdFil),
-            new SqlParameter("ScopeId", scopeId)
+            new SqlParameter("ScopeId", scopeId ?? (object)DBNull.Value)
         };
 
 
