@@ -36,7 +36,7 @@ public class DbCommandHelper : IDbCommandHelper
 			try
 			{
 				var result = await command.ExecuteScalarAsync();
-				return result != null;
+				return result != null && result != DBNull.Value;
 			}
 			finally
 			{
