@@ -177,7 +177,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Authentication
                 Stream responseStream = await response.Content.ReadAsStreamAsync();
                 await using (responseStream)
                 {
-                    JsonDocument jsonDocument = await JsonDocument.ParseAsync(responseStream);
+                    using JsonDocument jsonDocument = await JsonDocument.ParseAsync(responseStream);
 
                     // if active, return sessionId
                     bool isSessionActive = jsonDocument.RootElement.GetProperty("active").GetBoolean();
@@ -217,7 +217,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Authentication
                 Stream responseStream = await response.Content.ReadAsStreamAsync();
                 await using (responseStream)
                 {
-                    JsonDocument jsonDocument = await JsonDocument.ParseAsync(responseStream);
+                    using JsonDocument jsonDocument = await JsonDocument.ParseAsync(responseStream);
 
                     // Loading sessionId from the result
                     string sessionIdString = jsonDocument.RootElement.GetProperty("Result").GetString();

@@ -58,13 +58,18 @@ public class DbViewMustExistAttribute : Attribute, IAsyncResourceFilter
         var vsaContext = (VsaContextApplication)context.HttpContext.RequestServices
             .GetService(typeof(VsaContextApplication))!;
 
-        var efType = vsaContext.Model.FindEntityType(fullyQualifiedEntityName)!;
+        var efType = vsaContext.Model.FindEntityType(fullyQualifiedEntityName);
+
+        // A type that is no entity of the model has no view to check either.
+        if (efType == null)
+        {
+            await next();
+            return;
+        }
         
         var viewExistenceService = (IDbViewExistenceHelper)context.HttpContext.RequestServices
             .GetService(typeof(IDbViewExistenceHelper))!;
         
-        // The entity must be in the EF model; FindEntityType returns null otherwise and IsExist
-        // receives it.
         var tableExists = await viewExistenceService.IsExist(efType); 
         
         if (!tableExists)
