@@ -3,7 +3,6 @@ using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
 using Microsoft.AspNetCore.Mvc;
-using dbContext = Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent
 {
@@ -31,7 +30,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent
                 return null;
             }
 
-            return await _filteredAgentListProvider.GetFilteredList(((dbContext.VsaContext)_vsaContext).VAgentDiskPartitions, (decimal)vsaSessionId, reportSession);
+            return await _filteredAgentListProvider.GetFilteredList(_vsaContext.VAgentDiskPartitions, vsaSessionId, reportSession);
         }
     }
 }

@@ -3,7 +3,6 @@ using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
 using Microsoft.AspNetCore.Mvc;
-using dbContext = Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent
 {
@@ -22,7 +21,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent
         [VsaRequireReportSession]
         public async Task<IQueryable<VAgentEventLog>> Get()
         {
-            return await GetSessionAndGetFilteredAgentData(((dbContext.VsaContext)VsaContext).VAgentEventLogs);
+            return await GetSessionAndGetFilteredAgentData(VsaContext.VAgentEventLogs);
         }
     }
 }

@@ -3,7 +3,6 @@ using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
 using Microsoft.AspNetCore.Mvc;
-using dbContext = Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Audit
 {
@@ -24,7 +23,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Audit
         [HttpGet]
         public async Task<IQueryable<VAuditApplication>> Get()
         {
-            return await GetSessionAndGetFilteredAgentData(((dbContext.VsaContext)VsaContext).VAuditApplications);
+            return await GetSessionAndGetFilteredAgentData(VsaContext.VAuditApplications);
         }
     }
 }

@@ -3,7 +3,6 @@ using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
 using Microsoft.AspNetCore.Mvc;
-using dbContext = Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Audit;
 
@@ -23,6 +22,6 @@ public class AuditLocalMembersController : VsaOdataControllerForAgentDataset
     [HttpGet]
     public async Task<IQueryable<VAuditLocalMember>> Get()
     {
-        return await GetSessionAndGetFilteredAgentData(((dbContext.VsaContext)VsaContext).VAuditLocalMembers);
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VAuditLocalMembers);
     }
 }

@@ -22,9 +22,7 @@ public class CloudBackupAgentAssetTypesController(
     [VsaRequireReportSession]
     public async Task<IQueryable<VCloudBackupAgentAssetType>> Get()
     {
-        // The cast is needed to reach VCloudBackupAgentAssetTypes; a different context type throws
-        // InvalidCastException.
-        var ret = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VCloudBackupAgentAssetTypes);
+        var ret = await GetSessionAndGetFilteredAgentData(VsaContext.VCloudBackupAgentAssetTypes);
 
         return ret;
     }

@@ -18,9 +18,7 @@ public class CloudBackupLogsController(
     [VsaRequireReportSession]
     public async Task<IQueryable<VCloudBackupLog>> Get()
     {
-        // The cast is needed because VCloudBackupLogs is declared on VsaContext; any other context
-        // type throws InvalidCastException here.
-        var ret = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VCloudBackupLogs);
+        var ret = await GetSessionAndGetFilteredAgentData(VsaContext.VCloudBackupLogs);
 
         // Returned as an IQueryable so the request's query options can narrow it further before it
         // runs.

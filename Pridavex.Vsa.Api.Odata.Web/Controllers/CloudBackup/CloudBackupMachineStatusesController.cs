@@ -19,9 +19,7 @@ public class CloudBackupMachineStatusesController(
     [VsaRequireReportSession]
     public async Task<IQueryable<VCloudBackupMachineStatus>> Get()
     {
-        // The cast reaches VCloudBackupMachineStatuses on VsaContext; any other context type
-        // throws InvalidCastException here.
-        var ret = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VCloudBackupMachineStatuses);
+        var ret = await GetSessionAndGetFilteredAgentData(VsaContext.VCloudBackupMachineStatuses);
 
         // Returning the query unexecuted lets the request's standard query options narrow the
         // agent-filtered rows further before anything runs.

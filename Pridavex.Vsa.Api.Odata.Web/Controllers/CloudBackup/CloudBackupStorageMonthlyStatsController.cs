@@ -2,7 +2,6 @@ using Pridavex.Vsa.Api.Odata.Web.Filters;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Microsoft.AspNetCore.Mvc;
-using dbContext = Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.CloudBackup
 {
@@ -18,7 +17,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.CloudBackup
         [HttpGet]
         public IQueryable<VCloudBackupStorageMonthlyStat> Get()
         {
-            return ((dbContext.VsaContext)VsaContext).VCloudBackupStorageMonthlyStats.AsQueryable();
+            return VsaContext.VCloudBackupStorageMonthlyStats.AsQueryable();
         }
     }
 }

@@ -3,7 +3,6 @@ using Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Models;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
 using Microsoft.AspNetCore.Mvc;
-using dbContext = Pridavex.Vsa.EntityFrameworkCore.Repository.DataContext;
 
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Discovery
 {
@@ -23,7 +22,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Discovery
         [HttpGet]
         public IQueryable<VDiscoveryActiveDomainUsersDetail> Get()
         {
-            return ((dbContext.VsaContext)VsaContext).VDiscoveryActiveDomainUsersDetails.AsQueryable();
+            return VsaContext.VDiscoveryActiveDomainUsersDetails.AsQueryable();
         }
     }
 }

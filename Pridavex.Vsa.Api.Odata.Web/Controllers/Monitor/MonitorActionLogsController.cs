@@ -31,9 +31,8 @@ public class MonitorActionLogsController : VsaOdataControllerForAgentDataset
     [HttpGet]
     public async Task<IQueryable<VMonitorActionLog>> Get()
     {
-        // The cast throws at run time if the assigned context is not a VsaContext. Rows come back
-        // narrowed to permitted agents.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VMonitorActionLogs);
+        // Rows come back narrowed to permitted agents.
+        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorActionLogs);
         return filteredEvents;
     }
 }

@@ -31,9 +31,8 @@ public class MonitorAlarmsController : VsaOdataControllerForAgentDataset
     [HttpGet]
     public async Task<IQueryable<VMonitorAlarm>> Get()
     {
-        // The cast fails at run time unless the injected context is a VsaContext. Alarms are
-        // narrowed to agents the caller may see.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VMonitorAlarms);
+        // Alarms are narrowed to agents the caller may see.
+        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorAlarms);
         return filteredEvents;
     }
 }

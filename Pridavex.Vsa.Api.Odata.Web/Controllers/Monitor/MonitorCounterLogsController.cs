@@ -30,9 +30,8 @@ public class MonitorCounterLogsController : VsaOdataControllerForAgentDataset
     [HttpGet]
     public async Task<IQueryable<VMonitorCounterLog>> Get()
     {
-        // The cast throws unless the context is a VsaContext. The helper applies session lookup
-        // and agent narrowing.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VMonitorCounterLogs);
+        // The helper applies session lookup and agent narrowing.
+        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorCounterLogs);
         return filteredEvents;
     }
 }

@@ -31,9 +31,8 @@ public class MonitorEventSetAgentAssignmentsController : VsaOdataControllerForAg
     [HttpGet]
     public async Task<IQueryable<VMonitorEventSetAgentAssignment>> Get()
     {
-        // The cast to VsaContext fails at run time for any other context type. The returned rows
-        // are already narrowed by agent id.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VMonitorEventSetAgentAssignments);
+        // The returned rows are already narrowed by agent id.
+        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorEventSetAgentAssignments);
         return filteredEvents;
     }
 }

@@ -31,9 +31,8 @@ public class MonitorFileParserAgentEventsController : VsaOdataControllerForAgent
     [HttpGet]
     public async Task<IQueryable<VMonitorFileParserAgentEvent>> Get()
     {
-        // The cast throws at run time unless the context is a VsaContext. Events come back limited
-        // to permitted agents.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VMonitorFileParserAgentEvents);
+        // Events come back limited to permitted agents.
+        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorFileParserAgentEvents);
         return filteredEvents;
     }
 }

@@ -31,9 +31,8 @@ public class PolicyManagementAgentStatusesController : VsaOdataControllerForAgen
     [HttpGet]
     public async Task<IQueryable<VPolicyManagementAgentStatus>> Get()
     {
-        // The cast throws at run time if the injected context is not a VsaContext. The helper
-        // resolves the session and narrows rows by agent id.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VPolicyManagementAgentStatuses);
+        // The helper resolves the session and narrows rows by agent id.
+        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VPolicyManagementAgentStatuses);
         return filteredEvents;
     }
 }

@@ -34,10 +34,9 @@ public class LegacyRemoteControlSessionsController:VsaOdataControllerForAgentDat
     [VsaRequireReportSession]
     public async Task<IQueryable<VLegacyRemoteControlSession>> Get()
     {
-        var context = (VsaContext)VsaContext;
         // Sessions are restricted to the machines covered by the caller's report session before
         // OData query options apply.
-        var response = await GetSessionAndGetFilteredAgentData(context.VLegacyRemoteControlSessions);
+        var response = await GetSessionAndGetFilteredAgentData(VsaContext.VLegacyRemoteControlSessions);
         return response;
     }
 }

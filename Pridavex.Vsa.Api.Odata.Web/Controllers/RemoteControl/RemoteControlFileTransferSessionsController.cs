@@ -34,10 +34,9 @@ public class RemoteControlFileTransferSessionsController:VsaOdataControllerForAg
     [VsaRequireReportSession]
     public async Task<IQueryable<VRemoteControlFileTransferSession>> Get()
     {
-        var context = (VsaContext)VsaContext;
         // File transfer sessions are reduced to the agents visible to the report session, and the
         // queryable stays unexecuted for OData.
-        var response = await GetSessionAndGetFilteredAgentData(context.VRemoteControlFileTransferSessions);
+        var response = await GetSessionAndGetFilteredAgentData(VsaContext.VRemoteControlFileTransferSessions);
         return response;
     }
 }

@@ -34,10 +34,9 @@ public class RemoteControlSessionsController:VsaOdataControllerForAgentDataset
     [VsaRequireReportSession]
     public async Task<IQueryable<VRemoteControlSession>> Get()
     {
-        var context = (VsaContext)VsaContext;
         // Remote control sessions are limited to agents allowed for the caller's report session
         // and returned as a composable query.
-        var response = await GetSessionAndGetFilteredAgentData(context.VRemoteControlSessions);
+        var response = await GetSessionAndGetFilteredAgentData(VsaContext.VRemoteControlSessions);
         return response;
     }
 }

@@ -25,8 +25,7 @@ public class SoftwareDeploymentAnalysisRecordsController : VsaOdataControllerFor
     [VsaRequireReportSession]
     public async Task<IQueryable<VSoftwareDeploymentAnalysisRecord>> Get()
     {
-        // Throws InvalidCastException if the base context is not a VsaContext; rows come back
-        // limited to the agents the report session may see.
-        return (await GetSessionAndGetFilteredAgentData(((VsaContext)VsaContext).VSoftwareDeploymentAnalysisRecords));
+        // Rows come back limited to the agents the report session may see.
+        return (await GetSessionAndGetFilteredAgentData(VsaContext.VSoftwareDeploymentAnalysisRecords));
     }
 }

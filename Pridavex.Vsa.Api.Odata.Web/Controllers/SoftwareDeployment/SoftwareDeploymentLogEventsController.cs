@@ -31,7 +31,7 @@ public class SoftwareDeploymentLogEventsController: BaseVsaOdataController
     {
         // All log events are exposed without session filtering. OData query options decide what is
         // actually read.
-        var data = ((VsaContext)VsaContext).VSoftwareDeploymentLogEvents.AsQueryable();
+        var data = VsaContext.VSoftwareDeploymentLogEvents.AsQueryable();
         return data;
     }
 }

@@ -35,10 +35,9 @@ public class SoftwareManagementOverrideProfileAgentsController: VsaOdataControll
     [VsaRequireReportSession]
     public async Task<IQueryable<VSoftwareManagementOverrideProfileAgentAssignment>> Get()
     {
-        var vsaContext = (VsaContext)VsaContext;
         // The filter provider restricts the assignment view to the agents the caller's session may
         // see. Records for other machines are left out before OData applies any query options.
-        var agentSetQueryable = await GetSessionAndGetFilteredAgentData(vsaContext.VSoftwareManagementOverrideProfileAgentAssignments);
+        var agentSetQueryable = await GetSessionAndGetFilteredAgentData(VsaContext.VSoftwareManagementOverrideProfileAgentAssignments);
         return agentSetQueryable;
     }
 }

@@ -35,7 +35,7 @@ public class SoftwareManagementOverrideProfilesController: VsaOdataControllerFor
     {
         // Profiles are returned as an unfiltered queryable. OData composes the client's query
         // options onto it, so the database does the filtering and paging.
-        var data = ((VsaContext) VsaContext).VSoftwareManagementOverrideProfiles.AsQueryable();
+        var data = VsaContext.VSoftwareManagementOverrideProfiles.AsQueryable();
         return data;
     }
 }

@@ -34,7 +34,7 @@ public class SoftwareManagementPatchStatusesController: VsaOdataControllerForAge
     {
         // The whole patch status view is exposed as a queryable. OData query options are
         // translated to SQL against it rather than applied in memory.
-        var data = ((VsaContext)VsaContext).VSoftwareManagementPatchStatuses.AsQueryable();
+        var data = VsaContext.VSoftwareManagementPatchStatuses.AsQueryable();
         return data;
     }
 }

@@ -18,8 +18,8 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.SoftwareManagement;
 public class SoftwareManagementScanAndAnalysisProfilesController: VsaOdataControllerForAgentDataset
 {
     /// <summary>
-    /// The context is stored on the base-class property that Get casts back to VsaContext. The
-    /// provider is set but not used by this controller.
+    /// The context is stored on the base-class property that Get reads. The provider is set but
+    /// not used by this controller.
     /// </summary>
     public SoftwareManagementScanAndAnalysisProfilesController(VsaContextApplication vsaContext,
         IFilteredByAgentIdListProvider filteredAgentListProvider)
@@ -35,7 +35,7 @@ public class SoftwareManagementScanAndAnalysisProfilesController: VsaOdataContro
     {
         // Profiles are returned without agent filtering, so every caller who passes the super
         // administrator check sees all rows.
-        var data = ((VsaContext)VsaContext).VSoftwareManagementScanAndAnalysisProfiles.AsQueryable();
+        var data = VsaContext.VSoftwareManagementScanAndAnalysisProfiles.AsQueryable();
         return data;
     }
 }

@@ -35,10 +35,9 @@ public class SoftwareManagementUnAppliedPatchesController: VsaOdataControllerFor
     [VsaRequireReportSession]
     public async Task<IQueryable<VSoftwareManagementUnAppliedPatch>> Get()
     {
-        var context = (VsaContext)VsaContext;
         // The report session resolves to an agent set. Only unapplied patches on those machines
         // are returned, still as a queryable for OData to compose on.
-        var response = await GetSessionAndGetFilteredAgentData(context.VSoftwareManagementUnAppliedPatches);
+        var response = await GetSessionAndGetFilteredAgentData(VsaContext.VSoftwareManagementUnAppliedPatches);
         return response;
     }
 }
