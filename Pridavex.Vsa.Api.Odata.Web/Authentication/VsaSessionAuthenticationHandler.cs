@@ -49,24 +49,21 @@ namespace Pridavex.Vsa.Api.Odata.Web.Authentication
 
             if (foundBearerToken)
             {
-                var bearerToken = await CreateAuthTicket(sessionIdFromBearerToken);
-                return bearerToken;
+                return await CreateAuthTicket(sessionIdFromBearerToken);
             }
 
             var (foundBasicToken, sessionIdFromBasicToken) = await GetSessionIdFromBasic();
 
             if (foundBasicToken)
             {
-                var basicToken = await CreateAuthTicket(sessionIdFromBasicToken);
-                return basicToken;
+                return await CreateAuthTicket(sessionIdFromBasicToken);
             }
 
             var (found, sessionIdFromVsaToken) = await GetSessionIdFromVsaToken();
 
             if (found)
             {
-                var userSessionDetails = await CreateAuthTicket(sessionIdFromVsaToken);
-                return userSessionDetails;
+                return await CreateAuthTicket(sessionIdFromVsaToken);
             }
 
             return AuthenticateResult.NoResult();
@@ -184,8 +181,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Authentication
                     if (isSessionActive)
                     {
                         // Loading sessionId from the result
-                        int sessionId = jsonDocument.RootElement.GetProperty("sessionId").GetInt32();
-                        return sessionId;
+                        return jsonDocument.RootElement.GetProperty("sessionId").GetInt32();
                     }
                     else
                     {

@@ -26,6 +26,6 @@ public class AuditMachineSummaryController : VsaOdataControllerForAgentDataset
     public async Task<IQueryable<VAuditMachineSummary>> Get()
     {
         // Rows are restricted to agents allowed for the caller's session.
-        return await GetSessionAndGetFilteredAgentData<VAuditMachineSummary>(VsaContext.VAuditMachineSummaries);;
+        return await GetSessionAndGetFilteredAgentData<VAuditMachineSummary>(VsaContext.VAuditMachineSummaries);
     }
 }

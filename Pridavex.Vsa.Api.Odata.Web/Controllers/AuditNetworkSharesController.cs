@@ -27,6 +27,6 @@ public class AuditNetworkSharesController : VsaOdataControllerForAgentDataset
     public async Task<IQueryable<VAuditNetworkShare>> Get()
     {
         // Rows are restricted to agents allowed for the caller's session.
-        return await GetSessionAndGetFilteredAgentData<VAuditNetworkShare>(VsaContext.VAuditNetworkShares);;
+        return await GetSessionAndGetFilteredAgentData<VAuditNetworkShare>(VsaContext.VAuditNetworkShares);
     }
 }

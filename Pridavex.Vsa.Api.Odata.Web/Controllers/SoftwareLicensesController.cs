@@ -65,14 +65,8 @@ public class SoftwareLicensesController : BaseVsaOdataController
         // built or run.
         if (GetReportSessionFromContext(out var reportSessionId)) return null;
 
-        // This is only the unfiltered query and is never returned as is. Every row must pass
-        // through the provider below first.
-        var allLicensesForAllAccess = _vsaContext.VLicenseInfos;
-
         // The provider keeps only rows whose agent id belongs to this user and report session. The
         // result stays an IQueryable, so OData options still compose onto the filtered query.
-        var result = await _filteredByAgentIdListProvider.GetFilteredList(allLicensesForAllAccess, userVsaAppSessionId, reportSessionId);
-
-        return result;
+        return await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VLicenseInfos, userVsaAppSessionId, reportSessionId);
     }
 }

@@ -62,8 +62,6 @@ public class UptimeHistoryDetailsController : BaseVsaOdataController
 
         // The raw view goes straight into the provider. Only its filtered query leaves this
         // method, and it is still deferred and composable.
-        var vUptimeHistoryDetaileds = await _filteredAgentListProvider.GetFilteredList(_vsaContext.VUptimeHistoryDetaileds, userVsaAppSessionId, reportSessionId);
-
-        return vUptimeHistoryDetaileds;
+        return await _filteredAgentListProvider.GetFilteredList(_vsaContext.VUptimeHistoryDetaileds, userVsaAppSessionId, reportSessionId);
     }
 }

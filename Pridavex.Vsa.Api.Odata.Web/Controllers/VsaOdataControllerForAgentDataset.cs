@@ -41,8 +41,6 @@ public class VsaOdataControllerForAgentDataset : BaseVsaOdataController
         var userVsaAppSessionId = GetUserVsaAppSessionId();
         if (GetReportSessionFromContext(out var reportSessionId)) return null;
 
-        var filteredData = await AgentIdFilterProvider.GetFilteredList(dbSet, userVsaAppSessionId, reportSessionId);
-
-        return filteredData;
+        return await AgentIdFilterProvider.GetFilteredList(dbSet, userVsaAppSessionId, reportSessionId);
     }
 }

@@ -22,8 +22,6 @@ public class CloudBackupAgentAssetTypesController(
     [VsaRequireReportSession]
     public async Task<IQueryable<VCloudBackupAgentAssetType>> Get()
     {
-        var ret = await GetSessionAndGetFilteredAgentData(VsaContext.VCloudBackupAgentAssetTypes);
-
-        return ret;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VCloudBackupAgentAssetTypes);
     }
 }

@@ -18,10 +18,8 @@ public class CloudBackupLogsController(
     [VsaRequireReportSession]
     public async Task<IQueryable<VCloudBackupLog>> Get()
     {
-        var ret = await GetSessionAndGetFilteredAgentData(VsaContext.VCloudBackupLogs);
-
         // Returned as an IQueryable so the request's query options can narrow it further before it
         // runs.
-        return ret;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VCloudBackupLogs);
     }
 }

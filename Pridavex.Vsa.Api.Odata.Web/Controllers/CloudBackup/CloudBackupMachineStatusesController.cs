@@ -19,10 +19,8 @@ public class CloudBackupMachineStatusesController(
     [VsaRequireReportSession]
     public async Task<IQueryable<VCloudBackupMachineStatus>> Get()
     {
-        var ret = await GetSessionAndGetFilteredAgentData(VsaContext.VCloudBackupMachineStatuses);
-
         // Returning the query unexecuted lets the request's standard query options narrow the
         // agent-filtered rows further before anything runs.
-        return ret;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VCloudBackupMachineStatuses);
     }
 }

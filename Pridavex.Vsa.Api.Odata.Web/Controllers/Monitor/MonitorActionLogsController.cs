@@ -32,7 +32,6 @@ public class MonitorActionLogsController : VsaOdataControllerForAgentDataset
     public async Task<IQueryable<VMonitorActionLog>> Get()
     {
         // Rows come back narrowed to permitted agents.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorActionLogs);
-        return filteredEvents;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorActionLogs);
     }
 }

@@ -32,7 +32,6 @@ public class MonitorAlarmsController : VsaOdataControllerForAgentDataset
     public async Task<IQueryable<VMonitorAlarm>> Get()
     {
         // Alarms are narrowed to agents the caller may see.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorAlarms);
-        return filteredEvents;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorAlarms);
     }
 }

@@ -31,7 +31,6 @@ public class MonitorCounterLogsController : VsaOdataControllerForAgentDataset
     public async Task<IQueryable<VMonitorCounterLog>> Get()
     {
         // The helper applies session lookup and agent narrowing.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorCounterLogs);
-        return filteredEvents;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorCounterLogs);
     }
 }

@@ -32,7 +32,6 @@ public class MonitorEventSetAgentAssignmentsController : VsaOdataControllerForAg
     public async Task<IQueryable<VMonitorEventSetAgentAssignment>> Get()
     {
         // The returned rows are already narrowed by agent id.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorEventSetAgentAssignments);
-        return filteredEvents;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorEventSetAgentAssignments);
     }
 }

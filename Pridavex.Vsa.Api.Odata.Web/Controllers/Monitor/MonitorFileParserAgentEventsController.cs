@@ -32,7 +32,6 @@ public class MonitorFileParserAgentEventsController : VsaOdataControllerForAgent
     public async Task<IQueryable<VMonitorFileParserAgentEvent>> Get()
     {
         // Events come back limited to permitted agents.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorFileParserAgentEvents);
-        return filteredEvents;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VMonitorFileParserAgentEvents);
     }
 }

@@ -50,8 +50,6 @@ public class PatchAgentStatusesController : BaseVsaOdataController
 
         // Both session ids are passed so the provider can limit rows to agents allowed for this
         // user and report.
-        var filteredByValues = await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchAgentStatuses, appSessionId, reportSessionId);
-
-        return filteredByValues;
+        return await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchAgentStatuses, appSessionId, reportSessionId);
     }
 }

@@ -45,7 +45,6 @@ public class PatchApprovalStatusesController : BaseVsaOdataController
         }
 
         // Every row of the approval-status view is returned. No agent-id narrowing is applied.
-        var patchAgentStatuses = _vsaContext.VPatchApprovalStatuses.AsQueryable();
-        return patchAgentStatuses;
+        return _vsaContext.VPatchApprovalStatuses.AsQueryable();
     }
 }

@@ -46,8 +46,6 @@ public class PatchConfigurationsController : BaseVsaOdataController
 
         // The provider limits the configuration view to agent ids permitted by the app and report
         // sessions.
-        var filteredByValues = await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchConfigurations, appSessionId, reportSessionId);
-
-        return filteredByValues;
+        return await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchConfigurations, appSessionId, reportSessionId);
     }
 }

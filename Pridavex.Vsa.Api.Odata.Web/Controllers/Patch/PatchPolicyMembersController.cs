@@ -45,8 +45,6 @@ public class PatchPolicyMembersController : BaseVsaOdataController
 
         // The provider limits membership rows to agent ids permitted for this app session and
         // report session.
-        var filteredByValues = await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchPolicyMembers, appSessionId, reportSessionId);
-
-        return filteredByValues;
+        return await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchPolicyMembers, appSessionId, reportSessionId);
     }
 }

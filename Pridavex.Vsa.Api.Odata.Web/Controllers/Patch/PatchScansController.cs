@@ -44,8 +44,6 @@ public class PatchScansController : BaseVsaOdataController
         }
 
         // Scan rows are narrowed by agent id using both session ids before they are returned.
-        var filteredByValues = await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchScans, appSessionId, reportSessionId);
-
-        return filteredByValues;
+        return await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchScans, appSessionId, reportSessionId);
     }
 }

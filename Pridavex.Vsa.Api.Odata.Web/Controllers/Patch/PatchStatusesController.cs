@@ -45,8 +45,6 @@ public class PatchStatusesController : BaseVsaOdataController
         }
 
         // The provider narrows the status view to agent ids permitted for this user and report.
-        var filteredByValues = await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchStatuses, appSessionId, reportSessionId);
-
-        return filteredByValues;
+        return await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatchStatuses, appSessionId, reportSessionId);
     }
 }

@@ -46,8 +46,6 @@ public class PatchesController : BaseVsaOdataController
 
         // Both session ids are needed here, because the provider narrows rows by agent id for this
         // user and report.
-        var filteredByValues = await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatches, appSessionId, reportSessionId);
-
-        return filteredByValues;
+        return await _filteredByAgentIdListProvider.GetFilteredList(_vsaContext.VPatches, appSessionId, reportSessionId);
     }
 }

@@ -32,7 +32,6 @@ public class PolicyManagementAgentStatusesController : VsaOdataControllerForAgen
     public async Task<IQueryable<VPolicyManagementAgentStatus>> Get()
     {
         // The helper resolves the session and narrows rows by agent id.
-        var filteredEvents = await GetSessionAndGetFilteredAgentData(VsaContext.VPolicyManagementAgentStatuses);
-        return filteredEvents;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VPolicyManagementAgentStatuses);
     }
 }

@@ -36,7 +36,6 @@ public class LegacyRemoteControlSessionsController:VsaOdataControllerForAgentDat
     {
         // Sessions are restricted to the machines covered by the caller's report session before
         // OData query options apply.
-        var response = await GetSessionAndGetFilteredAgentData(VsaContext.VLegacyRemoteControlSessions);
-        return response;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VLegacyRemoteControlSessions);
     }
 }

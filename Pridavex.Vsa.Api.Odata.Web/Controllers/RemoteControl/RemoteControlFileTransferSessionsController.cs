@@ -36,7 +36,6 @@ public class RemoteControlFileTransferSessionsController:VsaOdataControllerForAg
     {
         // File transfer sessions are reduced to the agents visible to the report session, and the
         // queryable stays unexecuted for OData.
-        var response = await GetSessionAndGetFilteredAgentData(VsaContext.VRemoteControlFileTransferSessions);
-        return response;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VRemoteControlFileTransferSessions);
     }
 }

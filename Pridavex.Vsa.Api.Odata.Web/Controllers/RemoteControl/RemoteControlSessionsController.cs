@@ -36,7 +36,6 @@ public class RemoteControlSessionsController:VsaOdataControllerForAgentDataset
     {
         // Remote control sessions are limited to agents allowed for the caller's report session
         // and returned as a composable query.
-        var response = await GetSessionAndGetFilteredAgentData(VsaContext.VRemoteControlSessions);
-        return response;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VRemoteControlSessions);
     }
 }

@@ -26,10 +26,7 @@ public class ServiceDeskBaseController:BaseVsaOdataController
         if (GetReportSessionFromContext(out var reportSessionId))
             return null;
         
-        var ticketQueryable =
-            await FilteredByIncidentIdServiceDesk.GetFilteredList(
-                vsaContextVServiceDeskTickets, vsaSessionId, reportSessionId);
-        return ticketQueryable;
+        return await FilteredByIncidentIdServiceDesk.GetFilteredList(vsaContextVServiceDeskTickets, vsaSessionId, reportSessionId);
     }
 
     /// <summary>

@@ -41,7 +41,6 @@ public class ServiceDeskCustomFieldDetailsController: ServiceDeskBaseController
     {
         // Custom field rows are restricted to incidents the caller may view. The explicit type
         // argument matches the IIncidentIdContext constraint.
-        var ticketQueryable = await FilterTicketsByContext<VServiceDeskCustomFieldsDetail>(_vsaContext.VServiceDeskCustomFieldsDetails);
-        return ticketQueryable;
+        return await FilterTicketsByContext<VServiceDeskCustomFieldsDetail>(_vsaContext.VServiceDeskCustomFieldsDetails);
     }
 }

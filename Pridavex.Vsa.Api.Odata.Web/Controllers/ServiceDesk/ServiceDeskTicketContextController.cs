@@ -41,7 +41,6 @@ public class ServiceDeskTicketContextController:ServiceDeskBaseController
     {
         // Ticket contexts are narrowed to visible incident ids before being handed to OData for
         // further query composition.
-        var ticketQueryable = await FilterTicketsByContext(_vsaContext.VServiceDeskTicketContexts);
-        return ticketQueryable;
+        return await FilterTicketsByContext(_vsaContext.VServiceDeskTicketContexts);
     }
 }

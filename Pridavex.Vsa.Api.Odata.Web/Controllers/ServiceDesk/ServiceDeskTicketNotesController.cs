@@ -41,7 +41,6 @@ public class ServiceDeskTicketNotesController: ServiceDeskBaseController
     {
         // Only notes on incidents the session may view are returned. The result type is awaited
         // but still an unexecuted queryable.
-        var ticketQueryable = await FilterTicketsByContext(_vsaContext.VServiceDeskTicketNotes);
-        return ticketQueryable;
+        return await FilterTicketsByContext(_vsaContext.VServiceDeskTicketNotes);
     }
 }

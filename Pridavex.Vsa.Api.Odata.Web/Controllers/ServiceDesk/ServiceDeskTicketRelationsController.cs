@@ -41,7 +41,6 @@ public class ServiceDeskTicketRelationsController:ServiceDeskBaseController
     {
         // Relations are reduced to those whose incident id the caller may view, and OData then
         // applies the client's query options.
-        var ticketQueryable = await FilterTicketsByContext(_vsaContext.VServiceDeskTicketRelations);
-        return ticketQueryable;
+        return await FilterTicketsByContext(_vsaContext.VServiceDeskTicketRelations);
     }
 }

@@ -41,7 +41,6 @@ public class ServiceDeskTicketSummaryController : ServiceDeskBaseController
     {
         // Summary rows are narrowed to visible incidents, so the counts match what the session may
         // see in the ticket list.
-        var ticketQueryable = await FilterTicketsByContext(_vsaContext.VServiceDeskTicketSummaries);
-        return ticketQueryable;
+        return await FilterTicketsByContext(_vsaContext.VServiceDeskTicketSummaries);
     }
 }

@@ -41,7 +41,6 @@ public class ServiceDeskTicketTasksController: ServiceDeskBaseController
     {
         // Only tasks belonging to incidents the caller may view are returned, as a queryable for
         // OData to finish.
-        var ticketQueryable = await FilterTicketsByContext(_vsaContext.VServiceDeskTicketTasks);
-        return ticketQueryable;
+        return await FilterTicketsByContext(_vsaContext.VServiceDeskTicketTasks);
     }
 }

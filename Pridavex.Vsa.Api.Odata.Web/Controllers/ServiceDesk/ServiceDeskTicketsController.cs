@@ -41,7 +41,6 @@ public class ServiceDeskTicketsController:ServiceDeskBaseController
     {
         // Tickets are limited to incident ids visible to the combined application and report
         // sessions.
-        var ticketQueryable = await FilterTicketsByContext(_vsaContext.VServiceDeskTickets);
-        return ticketQueryable;
+        return await FilterTicketsByContext(_vsaContext.VServiceDeskTickets);
     }
 }

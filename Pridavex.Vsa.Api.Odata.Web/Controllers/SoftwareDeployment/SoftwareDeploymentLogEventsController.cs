@@ -31,7 +31,6 @@ public class SoftwareDeploymentLogEventsController: BaseVsaOdataController
     {
         // All log events are exposed without session filtering. OData query options decide what is
         // actually read.
-        var data = VsaContext.VSoftwareDeploymentLogEvents.AsQueryable();
-        return data;
+        return VsaContext.VSoftwareDeploymentLogEvents.AsQueryable();
     }
 }

@@ -49,10 +49,6 @@ public class SoftwareManagementAgentInstalledPatchesController : VsaOdataControl
     {
         // The base helper resolves both sessions and applies the agent-id filter. It can return
         // null when the report-session check returns true.
-        var result =
-            await GetSessionAndGetFilteredAgentData(VsaContext
-                .VSoftwareManagementAgentInstalledPatches);
-
-        return result;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VSoftwareManagementAgentInstalledPatches);
     }
 }

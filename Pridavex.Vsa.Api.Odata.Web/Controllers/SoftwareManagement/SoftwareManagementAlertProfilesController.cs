@@ -44,8 +44,6 @@ public class SoftwareManagementAlertProfilesController : VsaOdataControllerForAg
     {
         // The whole alert-profile view is returned without agent filtering or a report-session
         // requirement. Only OData query options narrow it.
-        var getVSoftwareManagementAlertProfiles = VsaContext.VSoftwareManagementAlertProfiles.AsQueryable();
-
-        return getVSoftwareManagementAlertProfiles;
+        return VsaContext.VSoftwareManagementAlertProfiles.AsQueryable();
     }
 }

@@ -50,10 +50,6 @@ public class SoftwareManagementByAgentStatsController : VsaOdataControllerForAge
     {
         // The shared base flow filters the per-agent stats by the caller's agents. It can yield
         // null when the report-session check returns true.
-        var result =
-            await GetSessionAndGetFilteredAgentData(VsaContext
-                .VSoftwareManagementByAgentStats);
-
-        return result;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VSoftwareManagementByAgentStats);
     }
 }

@@ -44,8 +44,6 @@ public class SoftwareManagementDeploymentProfilesController : VsaOdataController
     {
         // Every deployment profile is exposed with no session-based filtering. Only OData query
         // options restrict the result.
-        var getVSoftwareManagementDeploymentProfiles = VsaContext.VSoftwareManagementDeploymentProfiles.AsQueryable();
-
-        return getVSoftwareManagementDeploymentProfiles;
+        return VsaContext.VSoftwareManagementDeploymentProfiles.AsQueryable();
     }
 }

@@ -37,7 +37,6 @@ public class SoftwareManagementOverrideProfileAgentsController: VsaOdataControll
     {
         // The filter provider restricts the assignment view to the agents the caller's session may
         // see. Records for other machines are left out before OData applies any query options.
-        var agentSetQueryable = await GetSessionAndGetFilteredAgentData(VsaContext.VSoftwareManagementOverrideProfileAgentAssignments);
-        return agentSetQueryable;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VSoftwareManagementOverrideProfileAgentAssignments);
     }
 }

@@ -35,7 +35,6 @@ public class SoftwareManagementOverrideProfilesController: VsaOdataControllerFor
     {
         // Profiles are returned as an unfiltered queryable. OData composes the client's query
         // options onto it, so the database does the filtering and paging.
-        var data = VsaContext.VSoftwareManagementOverrideProfiles.AsQueryable();
-        return data;
+        return VsaContext.VSoftwareManagementOverrideProfiles.AsQueryable();
     }
 }

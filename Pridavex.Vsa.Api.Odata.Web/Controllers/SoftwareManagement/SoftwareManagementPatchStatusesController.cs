@@ -34,7 +34,6 @@ public class SoftwareManagementPatchStatusesController: VsaOdataControllerForAge
     {
         // The whole patch status view is exposed as a queryable. OData query options are
         // translated to SQL against it rather than applied in memory.
-        var data = VsaContext.VSoftwareManagementPatchStatuses.AsQueryable();
-        return data;
+        return VsaContext.VSoftwareManagementPatchStatuses.AsQueryable();
     }
 }

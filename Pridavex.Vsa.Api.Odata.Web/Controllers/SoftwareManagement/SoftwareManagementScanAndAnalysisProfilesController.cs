@@ -35,7 +35,6 @@ public class SoftwareManagementScanAndAnalysisProfilesController: VsaOdataContro
     {
         // Profiles are returned without agent filtering, so every caller who passes the super
         // administrator check sees all rows.
-        var data = VsaContext.VSoftwareManagementScanAndAnalysisProfiles.AsQueryable();
-        return data;
+        return VsaContext.VSoftwareManagementScanAndAnalysisProfiles.AsQueryable();
     }
 }

@@ -37,7 +37,6 @@ public class SoftwareManagementUnAppliedPatchesController: VsaOdataControllerFor
     {
         // The report session resolves to an agent set. Only unapplied patches on those machines
         // are returned, still as a queryable for OData to compose on.
-        var response = await GetSessionAndGetFilteredAgentData(VsaContext.VSoftwareManagementUnAppliedPatches);
-        return response;
+        return await GetSessionAndGetFilteredAgentData(VsaContext.VSoftwareManagementUnAppliedPatches);
     }
 }

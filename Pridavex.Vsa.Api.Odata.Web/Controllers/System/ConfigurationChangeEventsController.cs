@@ -64,9 +64,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
             // Configuration-change rows are limited to the agents tied to the user and report
             // session. Execution is deferred until OData applies the query options and serialises
             // the result.
-            var configChangeEvents = await _agentIdFilterProvider.GetFilteredList(_vsaContext.VConfigurationChangeEvents, userVsaAppSessionId, reportSessionId);
-
-            return configChangeEvents;
+            return await _agentIdFilterProvider.GetFilteredList(_vsaContext.VConfigurationChangeEvents, userVsaAppSessionId, reportSessionId);
         }
     }
 }

@@ -31,10 +31,9 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
         {
             // Going through the base call rather than returning VSystemDepartments directly is
             // what keeps the list to the organizations the caller may see.
-            var result = await GetSessionAndGetFilteredOrgData(VsaContext.VSystemDepartments);
             // The query is still unexecuted here. It runs when the response is written, so the
             // context must stay alive until then.
-            return result;
+            return await GetSessionAndGetFilteredOrgData(VsaContext.VSystemDepartments);
         }
     }
 }

@@ -32,10 +32,9 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
             // Staff rows are scoped to the caller's visible organizations by the base call.
             // Querying VSystemOrganizationStaffMembers directly here would return staff of every
             // organization.
-            var result = await GetSessionAndGetFilteredOrgData(VsaContext.VSystemOrganizationStaffMembers);
             // Execution is deferred until serialization, so the DbContext must outlive this
             // method.
-            return result;
+            return await GetSessionAndGetFilteredOrgData(VsaContext.VSystemOrganizationStaffMembers);
         }
     }
 }

@@ -34,11 +34,10 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
         {
             // Use the base call, not the raw set. Returning VSystemOrganizations directly would
             // skip the limit to the organizations the caller may see.
-            var result = await GetSessionAndGetFilteredOrgData(VsaContext.VSystemOrganizations);
             // Returned as an IQueryable, so nothing is read yet. Further LINQ composed on it is
             // still translated by Entity Framework Core, and calling ToList here would load every
             // scoped row first.
-            return result;
+            return await GetSessionAndGetFilteredOrgData(VsaContext.VSystemOrganizations);
         }
     }
 }

@@ -36,10 +36,9 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
             // No event-type condition is added here. Keeping system events out, as the remarks
             // promise, depends on what VSystemUserAuditEvents holds. The base call only adds the
             // organization scope.
-            var result = await GetSessionAndGetFilteredOrgData(VsaContext.VSystemUserAuditEvents);
             // The query is deferred until the response is written. Materializing it here would
             // pull every scoped audit row into memory before any further narrowing.
-            return result;
+            return await GetSessionAndGetFilteredOrgData(VsaContext.VSystemUserAuditEvents);
         }
     }
 }

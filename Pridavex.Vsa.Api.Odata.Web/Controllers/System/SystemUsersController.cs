@@ -34,10 +34,9 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
         {
             // Both users and machine users come back, because no user-type condition is added
             // here. Only the organization scope from the base call narrows the rows.
-            var result = await GetSessionAndGetFilteredOrgData(VsaContext.VSystemUsers);
             // Still an unexecuted query. It runs against the context when the response is
             // serialized, so the context must stay alive until then.
-            return result;
+            return await GetSessionAndGetFilteredOrgData(VsaContext.VSystemUsers);
         }
     }
 }

@@ -38,8 +38,6 @@ public class VsaOdataControllerForOrgDataset : BaseVsaOdataController
         var userVsaAppSessionId = GetUserVsaAppSessionId();
         if (GetReportSessionFromContext(out var reportSessionId)) return null;
 
-        var filteredData = await FilteredByOrganizationIdListProvider.GetFilteredList(dbSet, userVsaAppSessionId, reportSessionId);
-
-        return filteredData;
+        return await FilteredByOrganizationIdListProvider.GetFilteredList(dbSet, userVsaAppSessionId, reportSessionId);
     }
 }

@@ -63,8 +63,6 @@ public class TicketingNotesController : BaseVsaOdataController
 
         // Notes are kept only for legacy tickets linked to the user and report session. The query
         // stays deferred for OData to compose on.
-        var ticketingSummaries = await _legacyTicketsListProvider.GetFilteredList(_vsaContext.VTicketingNotes, userVsaAppSessionId, reportSessionId);
-
-        return ticketingSummaries;
+        return await _legacyTicketsListProvider.GetFilteredList(_vsaContext.VTicketingNotes, userVsaAppSessionId, reportSessionId);
     }
 }

@@ -62,8 +62,6 @@ public class TicketingSummaryController : BaseVsaOdataController
 
         // Summary rows are restricted to the legacy ticket ids visible to this user and report
         // session before any OData options are applied.
-        var ticketingSummaries = await _legacyTicketsListProvider.GetFilteredList(_vsaContext.VTicketingSummaries, userVsaAppSessionId, reportSessionId);
-
-        return ticketingSummaries;
+        return await _legacyTicketsListProvider.GetFilteredList(_vsaContext.VTicketingSummaries, userVsaAppSessionId, reportSessionId);
     }
 }
