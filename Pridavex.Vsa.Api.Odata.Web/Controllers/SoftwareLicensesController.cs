@@ -54,7 +54,7 @@ public class SoftwareLicensesController : BaseVsaOdataController
     /// </li></ul></response>
     [HttpGet]
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VLicenseInfo>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VLicenseInfo>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VLicenseInfo>> Get()
     {

@@ -51,7 +51,7 @@ public class UptimeHistoryDetailsController : BaseVsaOdataController
     /// </li><li> Wrong UserName and / or SessionID values were supplied via query string
     /// </li></ul></response>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VUptimeHistoryDetailed>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VUptimeHistoryDetailed>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VUptimeHistoryDetailed>> Get()
     {

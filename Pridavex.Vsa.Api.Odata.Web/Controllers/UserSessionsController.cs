@@ -42,7 +42,7 @@ public class UserSessionsController : Microsoft.AspNetCore.OData.Routing.Control
     /// </li><li> Wrong UserName and / or SessionID values were supplied via query string</li></ul></response>
     [HttpGet]
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VUserSession>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VUserSession>), StatusCodes.Status200OK)]
     public IQueryable<VUserSession> Get()
     {
         // Every row of the view is returned. Only OData query options from the request restrict

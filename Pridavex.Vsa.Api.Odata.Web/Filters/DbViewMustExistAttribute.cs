@@ -81,7 +81,7 @@ public class DbViewMustExistAttribute : Attribute, IAsyncResourceFilter
             };
             
             var response = context.HttpContext.Response;
-            response.StatusCode = 501;
+            response.StatusCode = StatusCodes.Status501NotImplemented;
             
             // The body is the ODataError's string form, written directly with no content type set.
             await response.WriteAsync(error.ToString());

@@ -25,7 +25,7 @@ public class AgentLabelsController : VsaOdataControllerForAgentDataset
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VAgentLabel>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VAgentLabel>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VAgentLabel>> Get()
     {

@@ -22,7 +22,7 @@ public class AgentLiveConnectAuditLogsController : VsaOdataControllerForAgentDat
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VLiveConnectAuditLog>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VLiveConnectAuditLog>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VLiveConnectAuditLog>> Get()
     {

@@ -25,7 +25,7 @@ public class AgentLogsController : VsaOdataControllerForAgentDataset
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VAgentLog>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VAgentLog>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VAgentLog>> Get()
     {

@@ -22,7 +22,7 @@ public class AgentNetworkStatLogsController : VsaOdataControllerForAgentDataset
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VAgentNetworkStatLog>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VAgentNetworkStatLog>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VAgentNetworkStatLog>> Get()
     {

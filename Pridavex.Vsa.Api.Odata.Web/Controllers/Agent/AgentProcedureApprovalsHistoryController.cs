@@ -21,7 +21,7 @@ public class AgentProcedureApprovalsHistoryController : BaseVsaOdataController
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VAgentProcedureApprovalHistory>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VAgentProcedureApprovalHistory>), StatusCodes.Status200OK)]
     [HttpGet]
     public IQueryable<VAgentProcedureApprovalHistory> Get()
     {

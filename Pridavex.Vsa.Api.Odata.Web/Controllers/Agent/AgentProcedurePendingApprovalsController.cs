@@ -21,7 +21,7 @@ public class AgentProcedurePendingApprovalsController : BaseVsaOdataController
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VAgentProcedurePendingApproval>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VAgentProcedurePendingApproval>), StatusCodes.Status200OK)]
     [HttpGet]
     public IQueryable<VAgentProcedurePendingApproval> Get()
     {

@@ -22,7 +22,7 @@ public class AgentProcedureStatusesController : VsaOdataControllerForAgentDatase
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VAgentProcedureStatus>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VAgentProcedureStatus>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VAgentProcedureStatus>> Get()

@@ -21,7 +21,7 @@ public class AgentProtectionSettingsController : VsaOdataControllerForAgentDatas
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VAgentProtectionSetting>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VAgentProtectionSetting>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VAgentProtectionSetting>> Get()
     {

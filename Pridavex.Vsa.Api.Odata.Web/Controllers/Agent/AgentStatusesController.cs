@@ -26,7 +26,7 @@ public class AgentStatusesController : VsaOdataControllerForAgentDataset
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VAgentStatus>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VAgentStatus>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VAgentStatus>> Get()
     {

@@ -25,7 +25,7 @@ public class LanCacheAssignmentsController : BaseVsaOdataController
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VLanCacheAssignment>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VLanCacheAssignment>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VLanCacheAssignment>?> Get()
     {

@@ -25,7 +25,7 @@ public class LanCacheConfigurationsController : BaseVsaOdataController
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VLanCacheConfiguration>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VLanCacheConfiguration>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VLanCacheConfiguration>?> Get()
     {

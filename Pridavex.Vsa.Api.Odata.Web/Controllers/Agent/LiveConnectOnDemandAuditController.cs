@@ -19,7 +19,7 @@ public class LiveConnectOnDemandAuditController : BaseVsaOdataController
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VLiveConnectOnDemandAuditEntry>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VLiveConnectOnDemandAuditEntry>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public IQueryable<VLiveConnectOnDemandAuditEntry> Get()

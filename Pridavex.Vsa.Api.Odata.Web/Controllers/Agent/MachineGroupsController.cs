@@ -25,7 +25,7 @@ public class MachineGroupsController : BaseVsaOdataController
     /// Subject to row-level security.
     /// </summary>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VMachineGroup>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMachineGroup>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VMachineGroup>?> Get()

@@ -23,7 +23,7 @@ public class DiscoveryActiveDirectoryChangedObjectsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryChangedObject>), 200)]
+    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryChangedObject>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VDiscoveryActiveDirectoryChangedObject>> Get()
     {

@@ -23,7 +23,7 @@ public class DiscoveryActiveDirectoryComputersController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryComputer>), 200)]
+    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryComputer>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VDiscoveryActiveDirectoryComputer>> Get()
     {

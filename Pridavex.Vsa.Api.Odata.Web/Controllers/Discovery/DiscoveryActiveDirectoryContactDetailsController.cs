@@ -22,7 +22,7 @@ public class DiscoveryActiveDirectoryContactDetailsController
     }
 
     [HttpGet]
-    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryContactDetail>), 200)]
+    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryContactDetail>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public IQueryable<VDiscoveryActiveDirectoryContactDetail> Get()
     {

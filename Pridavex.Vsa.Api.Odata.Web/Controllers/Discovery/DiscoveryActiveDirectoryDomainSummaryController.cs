@@ -22,7 +22,7 @@ public class DiscoveryActiveDirectoryDomainSummaryController
     }
 
     [HttpGet]
-    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryDomainSummary>), 200)]
+    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryDomainSummary>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public IQueryable<VDiscoveryActiveDirectoryDomainSummary> Get()
     {

@@ -22,7 +22,7 @@ public class DiscoveryActiveDirectoryGroupsController
     }
 
     [HttpGet]
-    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryGroup>), 200)]
+    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryGroup>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public IQueryable<VDiscoveryActiveDirectoryGroup> Get()
     {

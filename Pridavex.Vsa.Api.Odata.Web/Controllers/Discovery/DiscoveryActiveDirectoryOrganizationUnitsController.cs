@@ -22,7 +22,7 @@ public class DiscoveryActiveDirectoryOrganizationUnitsController
     }
 
     [HttpGet]
-    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryOrganizationUnit>), 200)]
+    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryOrganizationUnit>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public IQueryable<VDiscoveryActiveDirectoryOrganizationUnit> Get()
     {

@@ -22,7 +22,7 @@ public class DiscoveryActiveDirectoryServiceAuditLogsController
     }
 
     [HttpGet]
-    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryServiceAuditLog>), 200)]
+    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryServiceAuditLog>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public IQueryable<VDiscoveryActiveDirectoryServiceAuditLog> Get()
     {

@@ -23,7 +23,7 @@ public class DiscoveryActiveDirectoryServicesController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryService>), 200)]
+    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryService>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VDiscoveryActiveDirectoryService>> Get()
     {

@@ -23,7 +23,7 @@ public class DiscoveryActiveDirectoryServicesDetailsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryServicesDetail>), 200)]
+    [ProducesResponseType(typeof(IEnumerable<VDiscoveryActiveDirectoryServicesDetail>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VDiscoveryActiveDirectoryServicesDetail>> Get()
     {

@@ -26,7 +26,7 @@ public class MonitorActionLogsController : VsaOdataControllerForAgentDataset
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VMonitorActionLog>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorActionLog>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VMonitorActionLog>> Get()

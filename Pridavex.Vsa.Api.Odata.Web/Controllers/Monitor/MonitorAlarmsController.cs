@@ -26,7 +26,7 @@ public class MonitorAlarmsController : VsaOdataControllerForAgentDataset
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VMonitorAlarm>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorAlarm>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VMonitorAlarm>> Get()

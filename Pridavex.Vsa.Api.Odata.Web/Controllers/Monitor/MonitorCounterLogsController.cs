@@ -25,7 +25,7 @@ public class MonitorCounterLogsController : VsaOdataControllerForAgentDataset
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VMonitorCounterLog>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorCounterLog>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VMonitorCounterLog>> Get()

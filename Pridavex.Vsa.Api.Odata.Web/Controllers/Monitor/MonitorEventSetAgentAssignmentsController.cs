@@ -26,7 +26,7 @@ public class MonitorEventSetAgentAssignmentsController : VsaOdataControllerForAg
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VMonitorEventSetAgentAssignment>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorEventSetAgentAssignment>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VMonitorEventSetAgentAssignment>> Get()

@@ -26,7 +26,7 @@ public class MonitorFileParserAgentEventsController : VsaOdataControllerForAgent
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VMonitorFileParserAgentEvent>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorFileParserAgentEvent>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VMonitorFileParserAgentEvent>> Get()

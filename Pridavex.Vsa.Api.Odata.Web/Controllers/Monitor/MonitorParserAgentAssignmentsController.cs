@@ -23,7 +23,7 @@ public class MonitorParserAgentAssignmentsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IQueryable<VMonitorParserAgentAssignment>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorParserAgentAssignment>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VMonitorParserAgentAssignment>> Get()
     {

@@ -23,7 +23,7 @@ public class MonitorProcessLogsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IQueryable<VMonitorProcessLog>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorProcessLog>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VMonitorProcessLog>> Get()
     {

@@ -23,7 +23,7 @@ public class MonitorServiceLogsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IQueryable<VMonitorServiceLog>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorServiceLog>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VMonitorServiceLog>> Get()
     {

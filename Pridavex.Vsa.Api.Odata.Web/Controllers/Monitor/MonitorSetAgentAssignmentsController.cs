@@ -23,7 +23,7 @@ public class MonitorSetAgentAssignmentsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IQueryable<VMonitorSetAgentAssignment>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorSetAgentAssignment>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VMonitorSetAgentAssignment>> Get()
     {

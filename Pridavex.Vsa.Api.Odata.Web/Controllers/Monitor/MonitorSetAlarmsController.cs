@@ -23,7 +23,7 @@ public class MonitorSetAlarmsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IQueryable<VMonitorSetAlarm>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorSetAlarm>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VMonitorSetAlarm>> Get()
     {

@@ -23,7 +23,7 @@ public class MonitorSnmpLogsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IQueryable<VMonitorSnmpLog>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorSnmpLog>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VMonitorSnmpLog>> Get()
     {

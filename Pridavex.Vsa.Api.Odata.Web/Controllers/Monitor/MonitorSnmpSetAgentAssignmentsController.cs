@@ -23,7 +23,7 @@ public class MonitorSnmpSetAgentAssignmentsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IQueryable<VMonitorSnmpSetAgentAssignment>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorSnmpSetAgentAssignment>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VMonitorSnmpSetAgentAssignment>> Get()
     {

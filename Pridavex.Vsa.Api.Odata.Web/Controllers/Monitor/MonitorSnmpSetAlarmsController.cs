@@ -23,7 +23,7 @@ public class MonitorSnmpSetAlarmsController
 
     [HttpGet]
     [VsaRequireReportSession]
-    [ProducesResponseType(typeof(IQueryable<VMonitorSnmpSetAlarm>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VMonitorSnmpSetAlarm>), StatusCodes.Status200OK)]
     [Produces("application/json")]
     public async Task<IQueryable<VMonitorSnmpSetAlarm>> Get()
     {

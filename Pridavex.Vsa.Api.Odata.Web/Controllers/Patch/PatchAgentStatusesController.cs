@@ -32,7 +32,7 @@ public class PatchAgentStatusesController : BaseVsaOdataController
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VPatchAgentStatus>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VPatchAgentStatus>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VPatchAgentStatus>> Get()

@@ -29,7 +29,7 @@ public class PatchApprovalStatusesController : BaseVsaOdataController
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VPatchApprovalStatus>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VPatchApprovalStatus>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public IQueryable<VPatchApprovalStatus> Get()

@@ -28,7 +28,7 @@ public class PatchConfigurationsController : BaseVsaOdataController
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VPatchConfiguration>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VPatchConfiguration>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VPatchConfiguration>> Get()

@@ -25,7 +25,7 @@ public class PatchPoliciesController : BaseVsaOdataController
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VPatchPolicy>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VPatchPolicy>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public IQueryable<VPatchPolicy> Get()

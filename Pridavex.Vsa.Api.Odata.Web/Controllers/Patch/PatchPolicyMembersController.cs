@@ -28,7 +28,7 @@ public class PatchPolicyMembersController : BaseVsaOdataController
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VPatchPolicyMember>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VPatchPolicyMember>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VPatchPolicyMember>> Get()

@@ -28,7 +28,7 @@ public class PatchScansController : BaseVsaOdataController
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VPatchScan>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VPatchScan>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VPatchScan>> Get()

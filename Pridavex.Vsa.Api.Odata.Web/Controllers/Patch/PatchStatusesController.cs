@@ -28,7 +28,7 @@ public class PatchStatusesController : BaseVsaOdataController
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VPatchStatus>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VPatchStatus>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VPatchStatus>> Get()

@@ -28,7 +28,7 @@ public class PatchesController : BaseVsaOdataController
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VPatch>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VPatch>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VPatch>> Get()

@@ -26,7 +26,7 @@ public class PolicyManagementAgentStatusesController : VsaOdataControllerForAgen
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VPolicyManagementAgentStatus>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VPolicyManagementAgentStatus>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VPolicyManagementAgentStatus>> Get()

@@ -21,7 +21,7 @@ public class SoftwareDeploymentAnalysisRecordsController : VsaOdataControllerFor
     }
 
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VSoftwareDeploymentAnalysisRecord>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VSoftwareDeploymentAnalysisRecord>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VSoftwareDeploymentAnalysisRecord>> Get()
     {

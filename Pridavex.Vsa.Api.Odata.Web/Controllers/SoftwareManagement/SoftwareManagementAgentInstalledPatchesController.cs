@@ -43,7 +43,7 @@ public class SoftwareManagementAgentInstalledPatchesController : VsaOdataControl
     /// </li><li> Provided UserName was not associated with that session
     /// </li><li> Wrong UserName and / or SessionID values were supplied via query string</li></ul></response>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VSoftwareManagementAgentInstalledPatch>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VSoftwareManagementAgentInstalledPatch>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VSoftwareManagementAgentInstalledPatch>> Get()
     {

@@ -39,7 +39,7 @@ public class SoftwareManagementAlertProfilesController : VsaOdataControllerForAg
     /// </li><li> Provided UserName was not associated with that session
     /// </li><li> Wrong UserName and / or SessionID values were supplied via query string</li></ul></response>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VSoftwareManagementAlertProfile>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VSoftwareManagementAlertProfile>), StatusCodes.Status200OK)]
     public IQueryable<VSoftwareManagementAlertProfile> Get()
     {
         // The whole alert-profile view is returned without agent filtering or a report-session

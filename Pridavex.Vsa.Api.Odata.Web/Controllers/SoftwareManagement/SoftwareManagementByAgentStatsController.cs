@@ -44,7 +44,7 @@ public class SoftwareManagementByAgentStatsController : VsaOdataControllerForAge
     /// </li><li> Provided UserName was not associated with that session
     /// </li><li> Wrong UserName and / or SessionID values were supplied via query string</li></ul></response>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VSoftwareManagementByAgentStat>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VSoftwareManagementByAgentStat>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     public async Task<IQueryable<VSoftwareManagementByAgentStat>> Get()
     {

@@ -39,7 +39,7 @@ public class SoftwareManagementDeploymentProfilesController : VsaOdataController
     /// </li><li> Provided UserName was not associated with that session
     /// </li><li> Wrong UserName and / or SessionID values were supplied via query string</li></ul></response>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VSoftwareManagementDeploymentProfile>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VSoftwareManagementDeploymentProfile>), StatusCodes.Status200OK)]
     public IQueryable<VSoftwareManagementDeploymentProfile> Get()
     {
         // Every deployment profile is exposed with no session-based filtering. Only OData query

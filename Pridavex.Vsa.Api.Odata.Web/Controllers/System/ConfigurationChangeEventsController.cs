@@ -50,7 +50,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
         /// </li><li> Wrong UserName and / or SessionID values were supplied via query string
         /// </li></ul></response>
         [Produces("application/json")]
-        [ProducesResponseType(typeof(IQueryable<VConfigurationChangeEvent>), 200)]
+        [ProducesResponseType(typeof(IQueryable<VConfigurationChangeEvent>), StatusCodes.Status200OK)]
         [VsaRequireReportSession]
         [HttpGet]
         public async Task<IQueryable<VConfigurationChangeEvent>> Get()

@@ -24,7 +24,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
         /// Returns a Department list. ^[C]
         /// </summary>
         [Produces("application/json")]
-        [ProducesResponseType(typeof(IQueryable<VSystemDepartment>), 200)]
+        [ProducesResponseType(typeof(IQueryable<VSystemDepartment>), StatusCodes.Status200OK)]
         [VsaRequireReportSession]
         [HttpGet]
         public async Task<IQueryable<VSystemDepartment>> Get()

@@ -43,7 +43,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
         /// </li><li> Provided UserName was not associated with that session
         /// </li><li> Wrong UserName and / or SessionID values were supplied via query string</li></ul></response>
         [Produces("application/json")]
-        [ProducesResponseType(typeof(IQueryable<VSystemLogEvent>), 200)]
+        [ProducesResponseType(typeof(IQueryable<VSystemLogEvent>), StatusCodes.Status200OK)]
         [HttpGet]
         public IQueryable<VSystemLogEvent> Get()
         {

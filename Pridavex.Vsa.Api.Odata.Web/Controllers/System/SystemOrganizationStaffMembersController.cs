@@ -24,7 +24,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
         /// Returns staff members for an organization. ^[C]
         /// </summary>
         [Produces("application/json")]
-        [ProducesResponseType(typeof(IQueryable<VSystemOrganizationStaffMember>), 200)]
+        [ProducesResponseType(typeof(IQueryable<VSystemOrganizationStaffMember>), StatusCodes.Status200OK)]
         [VsaRequireReportSession]
         [HttpGet]
         public async Task<IQueryable<VSystemOrganizationStaffMember>> Get()

@@ -27,7 +27,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
         /// <p>This API optimized for use in SOAP-based integrations, such as Crystal Reports and Power BI.</p>
         /// </remarks>
         [Produces("application/json")]
-        [ProducesResponseType(typeof(IQueryable<VSystemOrganization>), 200)]
+        [ProducesResponseType(typeof(IQueryable<VSystemOrganization>), StatusCodes.Status200OK)]
         [VsaRequireReportSession]
         [HttpGet]
         public async Task<IQueryable<VSystemOrganization>> Get()

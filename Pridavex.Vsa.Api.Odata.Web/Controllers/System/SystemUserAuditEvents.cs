@@ -28,7 +28,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
         /// <p>Only user events are reported. System events are not.</p>
         /// </remarks>
         [Produces("application/json")]
-        [ProducesResponseType(typeof(IQueryable<VSystemUserAuditEvent>), 200)]
+        [ProducesResponseType(typeof(IQueryable<VSystemUserAuditEvent>), StatusCodes.Status200OK)]
         [VsaRequireReportSession]
         [HttpGet]
         public async Task<IQueryable<VSystemUserAuditEvent>> Get()

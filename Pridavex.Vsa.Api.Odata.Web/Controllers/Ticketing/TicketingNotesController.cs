@@ -51,7 +51,7 @@ public class TicketingNotesController : BaseVsaOdataController
     /// </li><li> Wrong UserName and / or SessionID values were supplied via query string
     /// </li></ul></response>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VTicketingNote>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VTicketingNote>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VTicketingNote>> Get()

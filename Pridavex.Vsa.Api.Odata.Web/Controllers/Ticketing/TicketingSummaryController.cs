@@ -50,7 +50,7 @@ public class TicketingSummaryController : BaseVsaOdataController
     /// </li><li> Wrong UserName and / or SessionID values were supplied via query string
     /// </li></ul></response>
     [Produces("application/json")]
-    [ProducesResponseType(typeof(IQueryable<VTicketingSummary>), 200)]
+    [ProducesResponseType(typeof(IQueryable<VTicketingSummary>), StatusCodes.Status200OK)]
     [VsaRequireReportSession]
     [HttpGet]
     public async Task<IQueryable<VTicketingSummary>> Get()
