@@ -1,3 +1,4 @@
+using Pridavex.Vsa.Api.Odata.Common;
 using Pridavex.Vsa.EntityFrameworkCore.Repository.Providers;
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.Extensions.Configuration;
@@ -132,14 +133,14 @@ namespace Pridavex.Vsa.Api.Odata.Web.Authentication
             if (!result)
             {
                 _logger.LogError("VSA session validation failed for session Id {SessionIdValue}", sessionIdValue);
-                return AuthenticateResult.Fail($"Invalid VSA session.");
+                return AuthenticateResult.Fail("Invalid VSA session.");
             }
 
             var claims = new[] {
-                        new Claim("RoleId", roleId.ToString()),
-                        new Claim("ScopeId", scopeId.ToString()),
-                        new Claim("PartitionId", partitionId.ToString(CultureInfo.InvariantCulture)),
-                        new Claim("SessionId", sessionIdValue.ToString(CultureInfo.InvariantCulture))
+                        new Claim(VsaAuthClaimType.RoleId, roleId.ToString()),
+                        new Claim(VsaAuthClaimType.ScopeId, scopeId.ToString()),
+                        new Claim(VsaAuthClaimType.PartitionId, partitionId.ToString(CultureInfo.InvariantCulture)),
+                        new Claim(VsaAuthClaimType.SessionId, sessionIdValue.ToString(CultureInfo.InvariantCulture))
                     };
 
             var identity = new ClaimsIdentity(claims, Scheme.Name);

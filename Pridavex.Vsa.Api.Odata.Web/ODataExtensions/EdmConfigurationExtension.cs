@@ -22,7 +22,7 @@ public static class EdmConfigurationExtension
         if (agentEntitySet == null)
             return;
 
-        var editionText = new EdmVocabularyAnnotation(agentEntitySet, CoreVocabularyModel.DescriptionTerm, new EdmStringConstant("Agents Set"));
+        var agentSetDescription = new EdmVocabularyAnnotation(agentEntitySet, CoreVocabularyModel.DescriptionTerm, new EdmStringConstant("Agents Set"));
 
         // First throws InvalidOperationException when no schema element is named "Agent", so a
         // model with "Agents" but no such type fails here rather than returning.
@@ -33,15 +33,15 @@ public static class EdmConfigurationExtension
 
         if (property != null)
         {
-            var editionTextType = new EdmVocabularyAnnotation(property, CoreVocabularyModel.DescriptionTerm, new EdmStringConstant("A globally unique identifier for a Machine Id.Group Id account and its corresponding agent"));
+            var agentIdDescription = new EdmVocabularyAnnotation(property, CoreVocabularyModel.DescriptionTerm, new EdmStringConstant("A globally unique identifier for a Machine Id.Group Id account and its corresponding agent"));
 
             // Annotations are only recorded when the model is a concrete EdmModel; for any other
             // IEdmModel both the set and AgentId descriptions are silently dropped.
             var edmModelMutable = edmModel as EdmModel;
             // The set description is applied only when AgentId exists, so both descriptions appear
             // together or not at all.
-            edmModelMutable?.SetVocabularyAnnotation(editionText);
-            edmModelMutable?.SetVocabularyAnnotation(editionTextType);
+            edmModelMutable?.SetVocabularyAnnotation(agentSetDescription);
+            edmModelMutable?.SetVocabularyAnnotation(agentIdDescription);
         }
     }
 }

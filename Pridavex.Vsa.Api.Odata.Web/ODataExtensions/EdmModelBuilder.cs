@@ -168,14 +168,13 @@ namespace Pridavex.Vsa.Api.Odata.Web.ODataExtensions
         private static EntityTypeConfiguration<T> AddEntitySet<T>(EntitySetConfiguration<T> setConfiguration) where T : class
         {
             // Only the leading "V" is stripped, so every view type must keep that single-letter
-            // prefix for its EDM type name to lose it. Substring(1) assumes the prefix is exactly
-            // one character; a longer prefix here would leave part of it in the name.
+            // prefix for its EDM type name to lose it.
             const string viewPrefix = "V";
-            var entityFullName = typeof(T).Name;
+            var clrTypeName = typeof(T).Name;
             // For example, VAgent becomes the EDM type "Agent" while its set stays "Agents"; a
             // type without the prefix keeps its CLR name unchanged. StartsWith here uses the
             // current culture, which has no effect on a plain "V".
-            var entityName = entityFullName.StartsWith(viewPrefix) ? entityFullName.Substring(1) : entityFullName;
+            var entityName = clrTypeName.StartsWith(viewPrefix) ? clrTypeName.Substring(viewPrefix.Length) : clrTypeName;
 
             // Renaming the entity type changes the names clients see in $metadata and in
             // @odata.context and @odata.type annotations, so two view types that differ only by
