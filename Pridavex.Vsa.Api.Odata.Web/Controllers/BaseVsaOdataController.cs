@@ -20,15 +20,14 @@ public class BaseVsaOdataController : ODataController
     }
 
     /// <summary>
-    /// Returns true when the session id is missing, the reverse of TryGetValue; the out value is
-    /// then null.
+    /// Returns true when the report session id is missing; the out value is then null.
     /// </summary>
-    protected bool GetReportSessionFromContext(out string reportSessionId)
+    protected bool IsReportSessionMissing(out string reportSessionId)
     {
-        var condition = !HttpContext.Items.TryGetValue("VsaReportSessionId", out var id);
+        var missing = !HttpContext.Items.TryGetValue("VsaReportSessionId", out var id);
         reportSessionId = (string)id!;
         
-        return condition;
+        return missing;
     }
     
     protected int GetUserVsaAppSessionId()

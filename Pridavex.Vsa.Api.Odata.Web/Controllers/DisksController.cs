@@ -33,7 +33,7 @@ public class DisksController : BaseVsaOdataController
         int vsaUserSessionId = GetUserVsaAppSessionId();
 
         // agent id list filter is saved per report session
-        if (GetReportSessionFromContext(out string reportSessionId))
+        if (IsReportSessionMissing(out string reportSessionId))
         {
             // early return if the report session is not found or already deleted
             return null;

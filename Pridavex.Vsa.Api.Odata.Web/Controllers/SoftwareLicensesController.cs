@@ -61,9 +61,9 @@ public class SoftwareLicensesController : BaseVsaOdataController
         // The application session id is read before the report-session check, so it is taken on
         // every call, even one that ends early.
         var userVsaAppSessionId = GetUserVsaAppSessionId();
-        // When GetReportSessionFromContext returns true, the action returns null and no query is
+        // When IsReportSessionMissing returns true, the action returns null and no query is
         // built or run.
-        if (GetReportSessionFromContext(out var reportSessionId)) return null;
+        if (IsReportSessionMissing(out var reportSessionId)) return null;
 
         // The provider keeps only rows whose agent id belongs to this user and report session. The
         // result stays an IQueryable, so OData options still compose onto the filtered query.

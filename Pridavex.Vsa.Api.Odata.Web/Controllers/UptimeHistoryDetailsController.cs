@@ -58,7 +58,7 @@ public class UptimeHistoryDetailsController : BaseVsaOdataController
         // Captured up front and passed to the provider together with the report session id.
         var userVsaAppSessionId = GetUserVsaAppSessionId();
         // A true result ends the action with null before any data is touched.
-        if (GetReportSessionFromContext(out var reportSessionId)) return null;
+        if (IsReportSessionMissing(out var reportSessionId)) return null;
 
         // The raw view goes straight into the provider. Only its filtered query leaves this
         // method, and it is still deferred and composable.

@@ -33,13 +33,13 @@ public class VsaOdataControllerForAgentDataset : BaseVsaOdataController
 
     /// <summary>
     /// Shared flow for agent-keyed sets: resolve the sessions, then filter by agent id. T must
-    /// expose an agent id through IAgentIdContext. A true result from GetReportSessionFromContext
+    /// expose an agent id through IAgentIdContext. A true result from IsReportSessionMissing
     /// makes it return null.
     /// </summary>
     protected async Task<IQueryable<T>> GetSessionAndGetFilteredAgentData<T>(DbSet<T> dbSet) where T : class, IAgentIdContext
     {
         var userVsaAppSessionId = GetUserVsaAppSessionId();
-        if (GetReportSessionFromContext(out var reportSessionId)) return null;
+        if (IsReportSessionMissing(out var reportSessionId)) return null;
 
         return await AgentIdFilterProvider.GetFilteredList(dbSet, userVsaAppSessionId, reportSessionId);
     }

@@ -30,11 +30,11 @@ public class DbViewMustExistAttribute : Attribute, IAsyncResourceFilter
         ResourceExecutionDelegate next)
     {
         var descriptor = context.ActionDescriptor as ControllerActionDescriptor;
-        var returnType = descriptor?.MethodInfo.ReturnType.GenericTypeArguments;
+        var returnTypeArguments = descriptor?.MethodInfo.ReturnType.GenericTypeArguments;
 
         // Non-generic return types give null here and fall through; only a generic type with no
         // arguments goes straight on.
-        if (returnType != null && !returnType.Any())
+        if (returnTypeArguments != null && !returnTypeArguments.Any())
         {
             await next();   
             return;
@@ -42,11 +42,11 @@ public class DbViewMustExistAttribute : Attribute, IAsyncResourceFilter
         
         // Unwraps one more level, so Task<IQueryable<VAgent>> yields VAgent, while Task<VAgent>
         // yields VAgent from the first level.
-        var generic = returnType?[0].GenericTypeArguments;
+        var innerTypeArguments = returnTypeArguments?[0].GenericTypeArguments;
 
-        var fullyQualifiedEntityName = generic != null && generic.Any()
-            ? generic?[0].FullName
-            : returnType?[0].FullName;
+        var fullyQualifiedEntityName = innerTypeArguments != null && innerTypeArguments.Any()
+            ? innerTypeArguments?[0].FullName
+            : returnTypeArguments?[0].FullName;
         
         // No entity name means nothing to check, so the request proceeds unchanged.
         if (fullyQualifiedEntityName == null)
@@ -70,9 +70,9 @@ public class DbViewMustExistAttribute : Attribute, IAsyncResourceFilter
         var viewExistenceService = (IDbViewExistenceHelper)context.HttpContext.RequestServices
             .GetService(typeof(IDbViewExistenceHelper))!;
         
-        var tableExists = await viewExistenceService.IsExist(efType); 
+        var viewExists = await viewExistenceService.IsExist(efType); 
         
-        if (!tableExists)
+        if (!viewExists)
         {
             var error = new ODataError
             {

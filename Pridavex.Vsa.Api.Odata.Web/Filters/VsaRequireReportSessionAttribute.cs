@@ -12,11 +12,11 @@ public class VsaRequireReportSessionAttribute : ActionFilterAttribute
     public override async Task OnActionExecutionAsync(ActionExecutingContext context, ActionExecutionDelegate next)
     {
         // access service 
-        var vsaSessionProvider = context.HttpContext.RequestServices.GetRequiredService<IVsaReportSessionProvider>();
+        var reportSessionProvider = context.HttpContext.RequestServices.GetRequiredService<IVsaReportSessionProvider>();
 
         // The session id is stored under "VsaReportSessionId"; Add throws if the key already
         // exists, so the filter must run once per request.
-        var reportSessionId = await vsaSessionProvider.CreateNewReportSession();
+        var reportSessionId = await reportSessionProvider.CreateNewReportSession();
 
         context.HttpContext.Items.Add("VsaReportSessionId", reportSessionId);
 

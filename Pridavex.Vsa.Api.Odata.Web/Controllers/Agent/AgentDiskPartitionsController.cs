@@ -25,12 +25,12 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Agent
         {
             var vsaSessionId = GetUserVsaAppSessionId();
 
-            if (GetReportSessionFromContext(out string reportSession))
+            if (IsReportSessionMissing(out string reportSessionId))
             {
                 return null;
             }
 
-            return await _filteredAgentListProvider.GetFilteredList(_vsaContext.VAgentDiskPartitions, vsaSessionId, reportSession);
+            return await _filteredAgentListProvider.GetFilteredList(_vsaContext.VAgentDiskPartitions, vsaSessionId, reportSessionId);
         }
     }
 }

@@ -29,15 +29,15 @@ public class LanCacheAssignmentsController : BaseVsaOdataController
     [VsaRequireReportSession]
     public async Task<IQueryable<VLanCacheAssignment>?> Get()
     {
-        var userId = GetUserVsaAppSessionId();
+        var userVsaAppSessionId = GetUserVsaAppSessionId();
 
-        if (GetReportSessionFromContext(out var sessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             // Since ReportSessionFilter will return a 401 Unauthorized
             return null;
         }
 
         return await _filteredAgentListProvider
-            .GetFilteredList(_vsaContext.VLanCacheAssignments, userId, sessionId);
+            .GetFilteredList(_vsaContext.VLanCacheAssignments, userVsaAppSessionId, reportSessionId);
     }
 }

@@ -30,14 +30,14 @@ public class MachineGroupsController : BaseVsaOdataController
     [HttpGet]
     public async Task<IQueryable<VMachineGroup>?> Get()
     {
-        var userId = GetUserVsaAppSessionId();
+        var userVsaAppSessionId = GetUserVsaAppSessionId();
 
-        if (GetReportSessionFromContext(out var sessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             // Since ReportSessionFilter will return a 401 Unauthorized
             return null;
         }
 
-        return await _filteredByOrganizationIdListProvider.GetFilteredList(_vsaContext.VMachineGroups, userId, sessionId);
+        return await _filteredByOrganizationIdListProvider.GetFilteredList(_vsaContext.VMachineGroups, userVsaAppSessionId, reportSessionId);
     }
 }

@@ -42,7 +42,7 @@ public class PatchAgentStatusesController : BaseVsaOdataController
         var appSessionId = GetUserVsaAppSessionId();
         // When this returns true, the request ends early with a null result and an error log
         // entry. The filtered query is never built.
-        if (GetReportSessionFromContext(out var reportSessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             _logger.LogError("Report Session not setup for app session id: {AppSessionId}", appSessionId);
             return null;

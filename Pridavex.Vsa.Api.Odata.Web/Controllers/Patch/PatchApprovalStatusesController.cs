@@ -38,7 +38,7 @@ public class PatchApprovalStatusesController : BaseVsaOdataController
         var appSessionId = GetUserVsaAppSessionId();
         // A true result ends the request with null and an error log entry. The report session id
         // obtained here is not used afterwards.
-        if (GetReportSessionFromContext(out var reportSessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             _logger.LogError("Report Session not setup for app session id: {AppSessionId}", appSessionId);
             return null;

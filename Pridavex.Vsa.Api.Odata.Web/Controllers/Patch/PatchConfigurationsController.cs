@@ -38,7 +38,7 @@ public class PatchConfigurationsController : BaseVsaOdataController
         var appSessionId = GetUserVsaAppSessionId();
         // A true result stops the request with a null body and an error log entry. Otherwise the
         // report session id feeds the filter below.
-        if (GetReportSessionFromContext(out var reportSessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             _logger.LogError("Report Session not setup for app session id: {AppSessionId}", appSessionId);
             return null;

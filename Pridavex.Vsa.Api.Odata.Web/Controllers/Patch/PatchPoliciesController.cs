@@ -33,7 +33,7 @@ public class PatchPoliciesController : BaseVsaOdataController
         // The app session id is used only in the error log entry below.
         var appSessionId = GetUserVsaAppSessionId();
         // A true result logs and returns null. The report session id is otherwise unused here.
-        if (GetReportSessionFromContext(out var reportSessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             _logger.LogError("Report Session not setup for app session id: {AppSessionId}", appSessionId);
             return null;

@@ -37,7 +37,7 @@ public class PatchPolicyMembersController : BaseVsaOdataController
         var appSessionId = GetUserVsaAppSessionId();
         // A true result ends with null and an error log entry. Otherwise the report session id is
         // handed to the filter.
-        if (GetReportSessionFromContext(out var reportSessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             _logger.LogError("Report Session not setup for app session id: {AppSessionId}", appSessionId);
             return null;

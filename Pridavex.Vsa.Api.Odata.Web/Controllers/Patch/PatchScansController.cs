@@ -37,7 +37,7 @@ public class PatchScansController : BaseVsaOdataController
         var appSessionId = GetUserVsaAppSessionId();
         // A true result stops the request with null after logging. The report session id is only
         // used on the other path.
-        if (GetReportSessionFromContext(out var reportSessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             _logger.LogError("Report Session not setup for app session id: {AppSessionId}", appSessionId);
             return null;

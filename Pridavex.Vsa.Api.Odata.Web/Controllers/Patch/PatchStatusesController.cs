@@ -38,7 +38,7 @@ public class PatchStatusesController : BaseVsaOdataController
         var appSessionId = GetUserVsaAppSessionId();
         // A true result logs an error and returns null. Otherwise the report session id feeds the
         // provider.
-        if (GetReportSessionFromContext(out var reportSessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             _logger.LogError("Report Session not setup for app session id: {AppSessionId}", appSessionId);
             return null;

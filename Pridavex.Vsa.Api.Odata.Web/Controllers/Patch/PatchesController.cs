@@ -38,7 +38,7 @@ public class PatchesController : BaseVsaOdataController
         var appSessionId = GetUserVsaAppSessionId();
         // A true result returns null after logging. The filtered query is only built on the other
         // path.
-        if (GetReportSessionFromContext(out var reportSessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
         {
             _logger.LogError("Report Session not setup for app session id: {AppSessionId}", appSessionId);
             return null;

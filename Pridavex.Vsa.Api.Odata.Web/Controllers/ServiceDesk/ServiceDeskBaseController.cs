@@ -17,16 +17,16 @@ public class ServiceDeskBaseController:BaseVsaOdataController
     /// </summary>
     /// <typeparam name="T">IQueryable that implements IFilteredByIncidentId</typeparam>
     protected async Task<IQueryable<T>?> FilterTicketsByContext<T>(
-        DbSet<T> vsaContextVServiceDeskTickets
+        DbSet<T> dbSetToFilter
     ) where T: class, IIncidentIdContext
     {
         // The application session id is read first. Both session ids are passed to the incident
         // filter, which decides which tickets are visible.
         int vsaSessionId = GetUserVsaAppSessionId();
-        if (GetReportSessionFromContext(out var reportSessionId))
+        if (IsReportSessionMissing(out var reportSessionId))
             return null;
         
-        return await FilteredByIncidentIdServiceDesk.GetFilteredList(vsaContextVServiceDeskTickets, vsaSessionId, reportSessionId);
+        return await FilteredByIncidentIdServiceDesk.GetFilteredList(dbSetToFilter, vsaSessionId, reportSessionId);
     }
 
     /// <summary>

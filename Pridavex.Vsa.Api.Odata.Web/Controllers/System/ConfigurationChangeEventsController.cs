@@ -59,7 +59,7 @@ namespace Pridavex.Vsa.Api.Odata.Web.Controllers.System
             var userVsaAppSessionId = GetUserVsaAppSessionId();
             // The report session must be resolved before filtering. A true return means null is
             // returned and nothing is queried.
-            if (GetReportSessionFromContext(out var reportSessionId)) return null;
+            if (IsReportSessionMissing(out var reportSessionId)) return null;
 
             // Configuration-change rows are limited to the agents tied to the user and report
             // session. Execution is deferred until OData applies the query options and serialises

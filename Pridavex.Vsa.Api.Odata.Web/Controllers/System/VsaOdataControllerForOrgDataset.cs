@@ -30,13 +30,13 @@ public class VsaOdataControllerForOrgDataset : BaseVsaOdataController
 
     /// <summary>
     /// Same flow as the agent-dataset helper, but rows are kept by organisation id. T must
-    /// implement IOrgIdContext. A true result from GetReportSessionFromContext makes it return
+    /// implement IOrgIdContext. A true result from IsReportSessionMissing makes it return
     /// null.
     /// </summary>
     protected async Task<IQueryable<T>> GetSessionAndGetFilteredOrgData<T>(DbSet<T> dbSet) where T : class, IOrgIdContext
     {
         var userVsaAppSessionId = GetUserVsaAppSessionId();
-        if (GetReportSessionFromContext(out var reportSessionId)) return null;
+        if (IsReportSessionMissing(out var reportSessionId)) return null;
 
         return await FilteredByOrganizationIdListProvider.GetFilteredList(dbSet, userVsaAppSessionId, reportSessionId);
     }

@@ -10,10 +10,10 @@ using System.Threading.Tasks;
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Ticketing;
 
 /// <summary>
-/// Controller that enables querying ticketing notes. ooData is not compliant with SQL views that do not
+/// Controller that enables querying ticketing notes. OData is not compliant with SQL views that do not
 /// contain any key columns, hence vTicketingNotes schema is presented below.
 /// </summary>
-[Filters.ODataRoutingAuthorize]
+[ODataRoutingAuthorize]
 public class TicketingNotesController : BaseVsaOdataController
 {
     /// <summary>
@@ -25,15 +25,11 @@ public class TicketingNotesController : BaseVsaOdataController
     /// </summary>
     private readonly IFilteredByLegacyTicketIdListProvider _legacyTicketsListProvider;
 
-    /// <summary>
-    /// The parameter named for an agent-id provider is in fact the legacy-ticket provider; its type
-    /// decides what is injected.
-    /// </summary>
     public TicketingNotesController(VsaContextApplication vsaContext,
-        IFilteredByLegacyTicketIdListProvider filteredByAgentIdListProvider)
+        IFilteredByLegacyTicketIdListProvider filteredByLegacyTicketIdListProvider)
     {
         _vsaContext = vsaContext;
-        _legacyTicketsListProvider = filteredByAgentIdListProvider;
+        _legacyTicketsListProvider = filteredByLegacyTicketIdListProvider;
     }
 
     /// <summary>
@@ -59,7 +55,7 @@ public class TicketingNotesController : BaseVsaOdataController
         // Read before the report-session check and then passed on to the ticket filter.
         var userVsaAppSessionId = GetUserVsaAppSessionId();
         // A true return ends the request with null and no notes are queried.
-        if (GetReportSessionFromContext(out var reportSessionId)) return null;
+        if (IsReportSessionMissing(out var reportSessionId)) return null;
 
         // Notes are kept only for legacy tickets linked to the user and report session. The query
         // stays deferred for OData to compose on.

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 namespace Pridavex.Vsa.Api.Odata.Web.Controllers.Ticketing;
 
 /// <summary>
-/// Controller that enables querying ticketing notes. ooData is not compliant with SQL views that do not
+/// Controller that enables querying ticketing notes. OData is not compliant with SQL views that do not
 /// contain any key columns, hence vTicketingSummary schema is presented below.
 /// </summary>
 [ODataRoutingAuthorize]
@@ -24,14 +24,11 @@ public class TicketingSummaryController : BaseVsaOdataController
     /// </summary>
     private readonly IFilteredByLegacyTicketIdListProvider _legacyTicketsListProvider;
 
-    /// <summary>
-    /// The parameter name refers to agents, but the injected type is the legacy-ticket provider.
-    /// </summary>
     public TicketingSummaryController(VsaContextApplication vsaContext,
-        IFilteredByLegacyTicketIdListProvider filteredByAgentIdListProvider)
+        IFilteredByLegacyTicketIdListProvider filteredByLegacyTicketIdListProvider)
     {
         _vsaContext = vsaContext;
-        _legacyTicketsListProvider = filteredByAgentIdListProvider;
+        _legacyTicketsListProvider = filteredByLegacyTicketIdListProvider;
     }
 
     /// <summary>
@@ -58,7 +55,7 @@ public class TicketingSummaryController : BaseVsaOdataController
         // The application session id is one key of the ticket filter.
         var userVsaAppSessionId = GetUserVsaAppSessionId();
         // The report session is required first. A true result makes the action return null.
-        if (GetReportSessionFromContext(out var reportSessionId)) return null;
+        if (IsReportSessionMissing(out var reportSessionId)) return null;
 
         // Summary rows are restricted to the legacy ticket ids visible to this user and report
         // session before any OData options are applied.
