@@ -6,16 +6,16 @@ namespace Pridavex.Vsa.Api.Odata.Web.Authentication;
 
 public class UserPrincipalResolverService : IUserPrincipalResolverService
 {
-    private readonly IHttpContextAccessor _context;
+    private readonly IHttpContextAccessor _httpContextAccessor;
 
     public UserPrincipalResolverService(
-        IHttpContextAccessor context)
+        IHttpContextAccessor httpContextAccessor)
     {
-        _context = context;
+        _httpContextAccessor = httpContextAccessor;
     }
 
     public ClaimsPrincipal? GetUser()
     {
-        return _context.HttpContext!.User;
+        return _httpContextAccessor.HttpContext!.User;
     }
 }
