@@ -84,7 +84,7 @@ public class VsaContextApplication : VsaContext
 
             // This is looked up by name. If there were overloads, GetMethod would throw an
             // AmbiguousMatchException.
-            var getUserMethodInfo = typeof(ClaimsPrincipalExtensions).GetMethod(nameof(ClaimsPrincipalExtensions.GetVsaUserPartitionId));
+            var getPartitionIdMethodInfo = typeof(ClaimsPrincipalExtensions).GetMethod(nameof(ClaimsPrincipalExtensions.GetVsaUserPartitionId));
 
             // https://stackoverflow.com/questions/33157876/query-filtering-for-specific-type/33158563#33158563
             // Reflection to build this lambda expression:
@@ -97,18 +97,18 @@ public class VsaContextApplication : VsaContext
 
             // The parameter is typed to the entity itself, so the lambda is Func<entity,bool>,
             // which is what HasQueryFilter expects.
-            var typeExpression = Expression.Parameter(entityItem,"entityItem");
+            var entityParameter = Expression.Parameter(entityItem,"entityItem");
             var lambdaType = typeof(Func<,>).MakeGenericType(entityItem, typeof(bool));
 
             // Creates generic expression type tree for a lambda with reference to user claims partition id
-            var filteredEntityLamdbaType = Expression.Lambda(lambdaType, Expression.Equal(
-                Expression.Property(typeExpression,partitionPropertyInfo),
-                Expression.Call(getUserMethodInfo, principalLambdaBody)),
-                parameters: typeExpression); // Only matched predicate parameters included
+            var partitionFilterLambda = Expression.Lambda(lambdaType, Expression.Equal(
+                Expression.Property(entityParameter,partitionPropertyInfo),
+                Expression.Call(getPartitionIdMethodInfo, principalLambdaBody)),
+                parameters: entityParameter); // Only matched predicate parameters included
             
             // This overwrites any query filter already on the type. VAgent and VLicenseInfo
             // receive the same predicate again if they match.
-            builder.Entity(entityItem).HasQueryFilter(filteredEntityLamdbaType);
+            builder.Entity(entityItem).HasQueryFilter(partitionFilterLambda);
         }
     }
 

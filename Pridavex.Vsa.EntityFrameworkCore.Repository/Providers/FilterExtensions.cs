@@ -24,8 +24,8 @@ public static class FilterExtensions
     )
         where T : class, IAgentIdContext =>
         from itemWithAgentId in dbSetToFilter
-        join machineFiler in vsaContext.MachineFilterLists on itemWithAgentId.AgentId equals machineFiler.AgentGuid
-        where machineFiler.ReportSessionId == reportSessionId
+        join machineFilter in vsaContext.MachineFilterLists on itemWithAgentId.AgentId equals machineFilter.AgentGuid
+        where machineFilter.ReportSessionId == reportSessionId
         select itemWithAgentId;
 
     /// <summary>

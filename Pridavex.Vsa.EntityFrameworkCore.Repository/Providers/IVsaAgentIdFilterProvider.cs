@@ -21,7 +21,7 @@ public interface IVsaAgentIdFilterProvider
     /// <summary>
     /// Clean up the filter table in any rows that have this report session id.
     /// </summary>
-    /// <param name="newReportSessionId"></param>
+    /// <param name="reportSessionId"></param>
     /// <returns></returns>
-    Task DeleteMachineFiltersForReportSession(string newReportSessionId);
+    Task DeleteMachineFiltersForReportSession(string reportSessionId);
 }

@@ -11,7 +11,7 @@ public interface IVsaIncidentIdFilterProvider
     /// Clean up the table in any rows that have this report session id.
     /// </summary>
     /// <returns></returns>
-    Task DeleteIncidentFiltersForReportSession(string newReportSessionId);
+    Task DeleteIncidentFiltersForReportSession(string reportSessionId);
 
     /// <summary>
     /// Populates the record filter table used for OData navigation properties. 

@@ -12,7 +12,7 @@ public interface IVsaOrgIdFilterProvider
     /// Clean up the table in any rows that have this report session id.
     /// </summary>
     /// <returns></returns>
-    Task DeleteOrganizationFiltersForReportSession(string newReportSessionId);
+    Task DeleteOrganizationFiltersForReportSession(string reportSessionId);
 
     /// <summary>
     /// Populates the record filter table used for OData navigation properties. 

@@ -17,12 +17,12 @@ public class VsaIncidentIdFilterProvider : IVsaIncidentIdFilterProvider
         _vsaContext = vsaContext;
     }
 
-    public async Task DeleteIncidentFiltersForReportSession(string newReportSessionId)
+    public async Task DeleteIncidentFiltersForReportSession(string reportSessionId)
     {
         // The id is sent as a parameter by the interpolated call, so only rows of this report
         // session are removed; an id with no rows deletes nothing.
         await _vsaContext.Database.ExecuteSqlInterpolatedAsync(
-            $"DELETE FROM ReportCenter.IncidentsFilterList WHERE ReportSessionId = {newReportSessionId};");
+            $"DELETE FROM ReportCenter.IncidentsFilterList WHERE ReportSessionId = {reportSessionId};");
     }
 
     public async Task PopulateIncidentsFilterTable(int appSessionId, string newReportSessionId)
