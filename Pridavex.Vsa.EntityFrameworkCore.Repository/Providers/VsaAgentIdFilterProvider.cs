@@ -51,12 +51,12 @@ public class VsaAgentIdFilterProvider(
     /// <summary>
     ///     Deletes the stale report session ids
     /// </summary>
-    /// <param name="newReportSessionId">The new report session</param>
-    public async Task DeleteMachineFiltersForReportSession(string newReportSessionId)
+    /// <param name="reportSessionId">The report session whose filter rows are removed</param>
+    public async Task DeleteMachineFiltersForReportSession(string reportSessionId)
     {
         // The interpolated value becomes a SQL parameter, not literal text.
         FormattableString deleteOldMachineFilterQuery =
-            $@"DELETE FROM ReportCenter.MachineFilterList WHERE ReportSessionId = {newReportSessionId}";
+            $@"DELETE FROM ReportCenter.MachineFilterList WHERE ReportSessionId = {reportSessionId}";
 
         await vsaContext.Database.ExecuteSqlInterpolatedAsync(deleteOldMachineFilterQuery);
     }
@@ -96,8 +96,7 @@ public class VsaAgentIdFilterProvider(
         command.CommandType = CommandType.StoredProcedure;
         command.CommandText = "[dbo].[sp_SetupFilteredMachineListQueryBySessionId]";
         // The decimal session id is sent as an Int parameter, so it must fit the Int range.
-        var parameter = new SqlParameter("@SessionId", SqlDbType.Int) { Value = vsaAppSessionId };
-        command.Parameters.Add(parameter);
+        command.Parameters.Add(new SqlParameter("@SessionId", SqlDbType.Int) { Value = vsaAppSessionId });
 
         // Opens the connection only when the context had it closed, and closes it again
         // afterwards, so a connection already open for the context is left as it was.
@@ -112,8 +111,7 @@ public class VsaAgentIdFilterProvider(
         {
             // The procedure's text comes back as the first column of the first row; a null, DBNull
             // or non-string result becomes null.
-            var scalarResponse = await command.ExecuteScalarAsync();
-            filteredQuery = scalarResponse as string;
+            filteredQuery = await command.ExecuteScalarAsync() as string;
         }
         finally
         {
@@ -133,13 +131,10 @@ public class VsaAgentIdFilterProvider(
         // Keeps everything from the first " FROM " (case-insensitive) so the procedure's own
         // select list is replaced by the insert's columns. If no " FROM " exists, IndexOf gives -1
         // and Substring throws.
-        var fromClauseForMachineFilter =
-            filteredQuery.Substring(startIndex: filteredQuery.IndexOf(
-                    value: " FROM ",
-                    comparisonType: StringComparison.OrdinalIgnoreCase
-                )
-            );
-
-        return fromClauseForMachineFilter;
+        return filteredQuery.Substring(startIndex: filteredQuery.IndexOf(
+                value: " FROM ",
+                comparisonType: StringComparison.OrdinalIgnoreCase
+            )
+        );
     }
 }

@@ -33,13 +33,10 @@ public class VsaOrgIdFilterProvider : IVsaOrgIdFilterProvider
             select new { scope.Ref, session.PartitionId }
         ).FirstAsync();
 
-        decimal partitionId = data.PartitionId;
-        string scopeName = data.Ref;
-
         object[] parameters = {
             new SqlParameter("ReportSessionId", newReportSessionId),
-            new SqlParameter("partitionID", partitionId),
-            new SqlParameter("ScopeName", scopeName)
+            new SqlParameter("partitionID", data.PartitionId),
+            new SqlParameter("ScopeName", data.Ref)
         };
 
         // The SQL uses @PartitionId while the parameter is named partitionID; SQL Server matches

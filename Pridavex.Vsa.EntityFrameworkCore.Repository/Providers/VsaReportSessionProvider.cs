@@ -34,8 +34,7 @@ public class VsaReportSessionProvider : IVsaReportSessionProvider
         try
         {
             // The cast throws if the function returns anything but a string.
-            var newReportSessionId = (string) await command.ExecuteScalarAsync();
-            return newReportSessionId;
+            return (string) await command.ExecuteScalarAsync();
         }
         finally
         {

@@ -31,7 +31,7 @@ public class VsaSessionProvider : IVsaSessionProvider
 
         if (!await query.AnyAsync())
         {
-            return (false, (decimal?) null, (int?) null, -1);
+            return (false, null, null, -1);
         }
 
         // Runs a second query after AnyAsync; if several rows match, only the first is used.

@@ -22,7 +22,6 @@ public class DbViewExistenceHelper : IDbViewExistenceHelper
 		// literal, e.g. O'Brien becomes O''Brien.
 		var commandString = $"SELECT 1 FROM information_schema.tables WHERE table_name = '{entityType.GetViewName()?.Replace("'", "''")}'";
 		
-		var result = await _dbCommandHelper.ExecuteTextCommand(commandString);
-		return result;
+		return await _dbCommandHelper.ExecuteTextCommand(commandString);
 	}
 }
